@@ -1,0 +1,11 @@
+namespace caltanor.communication.foundation
+{
+	public enum AddressingMode : int
+	{
+		/// <summary>
+		/// Selects a one-byte or two-byte station address field.
+		/// </summary>
+		OneByte		= 0,
+		TwoByte		= 1
+	}
+}

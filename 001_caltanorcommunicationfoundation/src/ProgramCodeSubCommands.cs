@@ -1,0 +1,80 @@
+namespace caltanor.communication.foundation
+{
+	/// <summary>
+	/// Implicit numbering: ProgramOS32Flash is 15, and 16 is skipped. TestRS485CommPort is 29 and
+	/// WriteCProgramFilename is 30.
+	/// </summary>
+	public enum ProgramCodeSubCommands : int {
+		MPC_EraseCustProg		= 1,
+		MPC_InitIODatabase,
+		MPC_EnterBootLoader,
+		MPC_GetOSStatus,
+		MPC_EraseOSFlash,
+		MPC_ProgramOSFlash,
+		MPC_VerifyOSFlash,
+		MPC_EraseLadderFlash,
+		MPC_EraseAppFlash,
+		MPC_LoadLadderFlash,
+		MPC_LoadAppFlash,
+		MPC_ReEnterOS,
+		MPC_GetProgStates,
+		MPC_TstandInit,
+		MPC_ProgramOS32Flash,
+		MPC_TestAndInit32		= 17,
+		MPC_TestCommPort,
+		MPC_SRAMTestPattern,
+		MPC_SRAMVerify,
+		MPC_TestRTCFreq,
+		MPC_TestI2CBusSignal,
+		MPC_ReadAnalogIns,
+		MPC_ReadCountInputs,
+		MPC_ReadDigInputs,
+		MPC_WriteAnalogOuts,
+		MPC_WriteDigOutputs,
+		MPC_EnterSleepMode,
+		MPC_TestRS485CommPort,
+
+		/// <summary>
+		/// Counting on from 30, QuickWrite is 66, so adding a member here changes every later value
+		/// except the explicit 83.
+		/// </summary>
+		MPC_WriteCProgramFilename, 
+		MPC_GetNumberOfCPrograms,
+		MPC_GetCProgramFilenameAndState,
+		MPC_SetCProgramState,
+		MPC_DeleteCProgram,
+		MPC_AllocateSpaceForFWDownload,
+		MPC_GetProgramStatusInfo,
+		MPC_InitializeController,
+		MPC_SetUserDefaultSettings,
+		MPC_CreateFile,
+		MPC_DeleteFile,
+		MPC_RenameFile,
+		MPC_CopyFile,
+		MPC_OpenFile,
+		MPC_CloseFile,
+		MPC_GetFileStatistics,
+		MPC_CreateDirectory,
+		MPC_DeleteDirectory,
+		MPC_RenameDirectory,
+		MPC_CopyDirectory,
+		MPC_OpenDirectory,
+		MPC_ReadDirectory,
+		MPC_CloseDirectory,
+		MPC_GetDirectoryStatistics,
+		MPC_LoadCAppFromFile,
+		MPC_RegisterFileAsCApp,
+		MPC_UnregisterFileAsCApp,
+		MPC_ReadSegmentFromFile,
+		MPC_WriteSegmentToFile,
+		MPC_StartRTCCalibration,
+		MPC_ApplyNewRTCCalibration,
+		MPC_EndRTCCalibration,
+		MPC_GetHardwareInfo,
+		MPC_SetHardwareInfo,
+		MPC_GetCApplicationData,
+		MPC_GetLastOperationStatus,
+		MPC_QuickWrite,
+		MPC_WriteSRecord		= 83
+	};
+}

@@ -1,0 +1,651 @@
+internal partial class Module {
+    public static unsafe std.dl* brx(std.dl* self, std.dl* _Right, uint _Roff, uint _Count) {
+        if (bpv(_Right) < _Roff) {
+            che((std._String_base*)self);
+        }
+        uint length = bpv(_Right) - _Roff;
+        if (_Count < length) {
+            length = _Count;
+        }
+        // Self-assignment erases in place: the tail past _Roff + length goes first, then the head.
+        // If the head went first, the tail offset would shift. Example: "abcdef", _Roff 1, _Count
+        // 3 erases from 4 ("abcd"), then the first char ("bcd").
+        if ((nint)self == (nint)_Right) {
+            bry(self, _Roff + length, ajn);
+            bry(self, 0u, _Roff);
+        } else if (btv(self, length, false)) {
+            bjj(cif(self), (sbyte*)((nint)bsc(_Right) + (int)_Roff), length);
+            btu(self, length);
+        }
+        return self;
+    }
+    public static unsafe std.dl* bry(std.dl* self, uint _Off, uint _Count) {
+        // +20 is the current length. An offset past it reaches che. A count running beyond the end
+        // is clamped to what remains.
+        if ((uint)(*(int*)((nint)self + 20)) < _Off) {
+            che((std._String_base*)self);
+        }
+        if ((uint)(*(int*)((nint)self + 20) - (int)_Off) < _Count) {
+            _Count = (uint)(*(int*)((nint)self + 20)) - _Off;
+        }
+        if (0u < _Count) {
+            // Shifts the remaining tail down over the erased range. Example: length 10, _Off 2,
+            // _Count 5 moves 3 bytes from 7 to 2; new length 5.
+            bjk((sbyte*)((nint)cif(self) + (int)_Off), (sbyte*)((nint)cif(self) + (int)_Off + (int)_Count), (uint)(*(int*)((nint)self + 20)) - _Off - _Count);
+            uint newLength = (uint)(*(int*)((nint)self + 20)) - _Count;
+            btu(self, newLength);
+        }
+        return self;
+    }
+    public static unsafe std.dl.iterator* brz(std.dl* self, std.dl.iterator* result) {
+        bug(result, cif(self));
+        return result;
+    }
+    public static unsafe sbyte* bsa(std.dl* self, uint _Off) {
+        return (sbyte*)((nint)cif(self) + (int)_Off);
+    }
+    public static unsafe void bsb(std.dl* self, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool _Built, uint _Newsize) {
+        // A capacity (+24) of 16 or more means +4 holds a heap pointer. The text is copied back
+        // into the inline area at +4, then the heap block of capacity + 1 bytes is freed. _Newsize
+        // must fit the inline area; btv passes at most 15.
+        if (_Built && 16u <= (uint)(*(int*)((nint)self + 24))) {
+            sbyte* heapBuffer = (sbyte*)*(int*)((nint)self + 4);
+            if (0u < _Newsize) {
+                bjj((sbyte*)((nint)self + 4), heapBuffer, _Newsize);
+            }
+            btw((std.em*)self, heapBuffer, (uint)(*(int*)((nint)self + 24) + 1));
+        }
+        *(int*)((nint)self + 24) = 15;
+        btu(self, _Newsize);
+    }
+    public static unsafe sbyte* bsc(std.dl* self) {
+        nint text;
+        // Heap pointer at +4 when capacity (+24) is 16 or more; otherwise the text is inline at
+        // +4.
+        if (16u <= (uint)(*(int*)((nint)self + 24))) {
+            text = *(int*)((nint)self + 4);
+        } else {
+            text = (nint)self + 4;
+        }
+        return (sbyte*)text;
+    }
+    [System.Runtime.CompilerServices.SpecialName]
+    public static unsafe std.et* bsd(std.et* self, std.em* _Al) {
+        bse((std.em*)self, _Al);
+        return self;
+    }
+    [System.Runtime.CompilerServices.SpecialName]
+    public static unsafe std.em* bse(std.em* self, std.em* _Other) {
+        return self;
+    }
+    public static unsafe void bsf(std.eq* self, int _State, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool _Except) {
+        int state;
+        // When no stream buffer is stored at +40, flag 4 is always added to the requested state.
+        if (*(int*)((nint)self + 40) == 0) {
+            state = _State | 4;
+        } else {
+            state = _State;
+        }
+        chf((std.ios_base*)self, state, _Except);
+    }
+    public static unsafe void bsn(std.er* self) {
+        chg((std._Mutex*)((nint)self + 4));
+    }
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    public static unsafe bool bta(std.es* self) {
+        // Non-zero only after bud was given a file, which it stores at +88.
+        return *(int*)((nint)self + 88) != 0;
+    }
+    [System.Runtime.CompilerServices.SpecialName]
+    public static unsafe std.ep* btf(std.ep* self, int _Off) {
+        *(int*)self = _Off;
+        *(long*)((nint)self + 8) = _Fpz;
+        *(int*)((nint)self + 16) = ajx;
+        return self;
+    }
+    [System.Runtime.CompilerServices.SpecialName]
+    public static unsafe std.ep* btf(std.ep* self, int _State, long _Fileposition) {
+        *(int*)self = 0;
+        *(long*)((nint)self + 8) = _Fileposition;
+        *(int*)((nint)self + 16) = _State;
+        return self;
+    }
+    public static unsafe int btg(std.ep* self) {
+        return *(int*)((nint)self + 16);
+    }
+    public static unsafe long bth(std.ep* self) {
+        return *(long*)((nint)self + 8);
+    }
+    /// <summary>
+    /// Offset plus the file position truncated to int.
+    /// </summary>
+    public static unsafe int bti(std.ep* self) {
+        return *(int*)self + (int)(*(long*)((nint)self + 8));
+    }
+    public static unsafe int btm(std.eu* self, int* _State, sbyte* _First1, sbyte* _Last1, sbyte** _Mid1, sbyte* _First2, sbyte* _Last2, sbyte** _Mid2) {
+        *_Mid1 = _First1;
+        *_Mid2 = _First2;
+        return 3;
+    }
+    public static unsafe int btn(std.eu* self, int* _State, sbyte* _First1, sbyte* _Last1, sbyte** _Mid1, sbyte* _First2, sbyte* _Last2, sbyte** _Mid2) {
+        *_Mid1 = _First1;
+        *_Mid2 = _First2;
+        return 3;
+    }
+    public static unsafe int bto(std.eu* self, int* _State, sbyte* _First2, sbyte* _Last2, sbyte** _Mid2) {
+        return 3;
+    }
+    public static unsafe int btp(std.eu* self, int* _State, sbyte* _First1, sbyte* _Last1, uint _Count) {
+        // Returns min(_Count, bytes between _First1 and _Last1). Example: a 10-byte range with
+        // _Count 4 gives 4.
+        nint available = (nint)_Last1 - (nint)_First1;
+        if (_Count < (nuint)available) {
+            return (int)_Count;
+        }
+        return (int)available;
+    }
+    public static unsafe sbyte* btq(std.dl.iterator* self) {
+        return bue((std.dl.const_iterator*)self);
+    }
+    public static unsafe void bts(ATL.w* self, sbyte* pszSrc) {
+        bts(self, pszSrc, bam(pszSrc));
+    }
+    public static unsafe void btt(ATL.w* self, sbyte ch) {
+        // Grows the buffer to length + 1, writes the char at the old end, then sets the new
+        // length.
+        uint oldLength = (uint)bab(self);
+        int newLength = (int)oldLength + 1;
+        sbyte* buffer = baa(self, newLength);
+        *(sbyte*)((nint)buffer + (int)oldLength) = ch;
+        bal(self, newLength);
+    }
+    public static unsafe void bts(ATL.w* self, ATL.w* strSrc) {
+        bts(self, bak(strSrc), bab(strSrc));
+    }
+    public static unsafe std.dl* brx(std.dl* self, uint _Count, sbyte _Ch) {
+        // A count equal to ajn reaches chd before any fill.
+        if (_Count == ajn) {
+            chd((std._String_base*)self);
+        }
+        if (btv(self, _Count, false)) {
+            bji(cif(self), _Count, _Ch);
+            btu(self, _Count);
+        }
+        return self;
+    }
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    public static unsafe bool btv(std.dl* self, uint _Newsize, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool _Trim) {
+        if (buh(self) < _Newsize) {
+            chd((std._String_base*)self);
+        }
+        // Growing goes through bui with the current length (+20) so existing text is kept.
+        // Shrinking with _Trim only drops back to the inline buffer for sizes under 16, keeping
+        // min(_Newsize, length) chars.
+        if ((uint)(*(int*)((nint)self + 24)) < _Newsize) {
+            bui(self, _Newsize, (uint)(*(int*)((nint)self + 20)));
+        } else if (_Trim && _Newsize < 16u) {
+            uint keptLength;
+            if (_Newsize < (uint)(*(int*)((nint)self + 20))) {
+                keptLength = _Newsize;
+            } else {
+                keptLength = (uint)(*(int*)((nint)self + 20));
+            }
+            bsb(self, true, keptLength);
+        } else if (_Newsize == 0u) {
+            btu(self, 0u);
+        }
+        // True only for a non-zero size, so callers skip the copy and length update for an empty
+        // request.
+        return 0u < _Newsize;
+    }
+    public static unsafe sbyte* cif(std.dl* self) {
+        nint text;
+        if (16u <= (uint)(*(int*)((nint)self + 24))) {
+            text = *(int*)((nint)self + 4);
+        } else {
+            text = (nint)self + 4;
+        }
+        return (sbyte*)text;
+    }
+    [System.Runtime.CompilerServices.SpecialName]
+    public static unsafe std.em* bse(std.em* self) {
+        return self;
+    }
+    public static unsafe void btw(std.em* self, sbyte* _Ptr, uint _Count) {
+        delete((void*)_Ptr);
+    }
+    public static unsafe std.dr* btx(std.eq* self) {
+        return (std.dr*)*(int*)((nint)self + 44);
+    }
+    public static unsafe void bty(std.eq* self, std.er* _Strbuf, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool _Isstd) {
+        chj((std.ios_base*)self);
+        *(int*)((nint)self + 40) = (int)_Strbuf;
+        *(int*)((nint)self + 44) = 0;
+        *(sbyte*)((nint)self + 48) = bsg(self, 32);
+        // Without a stream buffer the stream starts with flag 4 set.
+        if (*(int*)((nint)self + 40) == 0) {
+            bpy(self, 4, false);
+        }
+        if (_Isstd) {
+            chi((std.ios_base*)self);
+        } else {
+            *(int*)((nint)self + 4) = 0;
+        }
+    }
+    public static unsafe std.locale* bua(std.er* self, std.locale* result) {
+        bjx(result, *(int*)((nint)self + 56));
+        return result;
+    }
+    public static unsafe void bub(std.er* self) {
+        chl((std._Mutex*)((nint)self + 4));
+    }
+    /// <summary>
+    /// With no external area, the get/put pointer-to-pointer fields point at the object's own slots
+    /// (+8/+12, +24/+28, +40/+44). Those slots are then zeroed by buj and bst.
+    /// </summary>
+    public static unsafe void buc(std.er* self) {
+        *(int*)((nint)self + 16) = (int)((nint)self + 8);
+        *(int*)((nint)self + 20) = (int)((nint)self + 12);
+        *(int*)((nint)self + 32) = (int)((nint)self + 24);
+        *(int*)((nint)self + 36) = (int)((nint)self + 28);
+        *(int*)((nint)self + 48) = (int)((nint)self + 40);
+        *(int*)((nint)self + 52) = (int)((nint)self + 44);
+        buj(self, 0, 0);
+        bst(self, 0, 0, 0);
+    }
+    public static unsafe void bud(std.es* self, _iobuf* _File, int _Which) {
+        *(bool*)((nint)self + 84) = _Which == 1;
+        *(sbyte*)((nint)self + 76) = 0;
+        buc((std.er*)self);
+        if (_File != null) {
+            // With a file, get and put both use the file's own next (0), count (+4) and base (+8)
+            // fields. Buffer moves here advance the C file's buffer directly.
+            sbyte** basePointer = (sbyte**)((nint)_File + 8);
+            sbyte** nextPointer = (sbyte**)_File;
+            int* countPointer = (int*)((nint)_File + 4);
+            buc((std.er*)self, basePointer, nextPointer, countPointer, basePointer, nextPointer, countPointer);
+        }
+        *(int*)((nint)self + 88) = (int)_File;
+        *(int*)((nint)self + 80) = aig;
+        *(int*)((nint)self + 64) = aig;
+        *(int*)((nint)self + 60) = 0;
+    }
+    public static unsafe sbyte* bue(std.dl.const_iterator* self) {
+        return (sbyte*)*(int*)self;
+    }
+    [System.Runtime.CompilerServices.SpecialName]
+    public static unsafe std.dl.iterator* bug(std.dl.iterator* self, sbyte* _Ptr) {
+        buk((std.dl.const_iterator*)self, _Ptr);
+        return self;
+    }
+    public static unsafe void bts(ATL.w* self, sbyte* pszSrc, int nLength) {
+        // The source offset is taken before baa, which may move the buffer. Unsigned compare: only
+        // a source inside this string's own text (offset <= old length) is re-pointed into the new
+        // buffer. A pointer below the buffer wraps to a huge value and is left as is.
+        uint sourceOffset = (uint)(int)((nint)pszSrc - (nint)bak(self));
+        uint oldLength = (uint)bab(self);
+        int newLength = (int)oldLength + nLength;
+        sbyte* buffer = baa(self, newLength);
+        if (sourceOffset <= oldLength) {
+            pszSrc = (sbyte*)((nint)buffer + (int)sourceOffset);
+        }
+        baz((sbyte*)((nint)buffer + (int)oldLength), pszSrc, nLength);
+        bal(self, newLength);
+    }
+    public static unsafe uint buh(std.dl* self) {
+        uint maximum = bum((std.em*)self);
+        // The usable size is one less than bum, which always returns uint.MaxValue.
+        if (maximum <= 1u) {
+            return 1u;
+        }
+        return maximum - 1u;
+    }
+    public static unsafe void buc(std.er* self, sbyte** _Gf, sbyte** _Gn, int* _Gc, sbyte** _Pf, sbyte** _Pn, int* _Pc) {
+        *(int*)((nint)self + 16) = (int)_Gf;
+        *(int*)((nint)self + 20) = (int)_Pf;
+        *(int*)((nint)self + 32) = (int)_Gn;
+        *(int*)((nint)self + 36) = (int)_Pn;
+        *(int*)((nint)self + 48) = (int)_Gc;
+        *(int*)((nint)self + 52) = (int)_Pc;
+    }
+    [System.Runtime.CompilerServices.SpecialName]
+    public static unsafe std.dl.const_iterator* buk(std.dl.const_iterator* self, sbyte* _Ptr) {
+        *(int*)self = (int)_Ptr;
+        return self;
+    }
+    public static unsafe sbyte* bul(std.em* self, uint _Count) {
+        return buq(_Count, null);
+    }
+    public static unsafe uint bum(std.em* self) {
+        uint maximum = uint.MaxValue;
+        if (0u < maximum) {
+            return maximum;
+        }
+        return 1u;
+    }
+    public static unsafe sbyte* buq(uint _Count, sbyte* _Hint) {
+        return (sbyte*)@new(_Count);
+    }
+    public static unsafe void but(std.eu* self, std._Locinfo* _Lobj) {
+    }
+    [System.Runtime.CompilerServices.SpecialName]
+    public static unsafe CObject* buv(CObject* self) {
+        return self;
+    }
+    public static unsafe void buw(CCommProgressDialog* self, int eAbortType) {
+        *(int*)((nint)self + 116) = eAbortType;
+    }
+    public static unsafe void bva(CCommInterface* self, System.Type NewType) {
+        // The handle slot at +4 must already hold a handle from bwc; only its target is replaced.
+        // The same object is then passed to the dialog at +8.
+        bwe((ai*)((nint)self + 4), new CCommInterfaceManaged(NewType, self));
+        can(*(int*)((nint)self + 8), bwf((ai*)((nint)self + 4)));
+        InitializeCriticalSection((_RTL_CRITICAL_SECTION*)((nint)self + 20));
+    }
+    public static unsafe int bvb(CCommInterface* self) {
+        // All wrappers return 0 when the handle has no managed object.
+        if (bwf((ai*)((nint)self + 4)) == null) {
+            return 0;
+        }
+        return bpj((ai*)((nint)self + 4)).OpenConnection() ? 1 : 0;
+    }
+    public static unsafe int bvc(CCommInterface* self) {
+        if (bwf((ai*)((nint)self + 4)) == null) {
+            return 0;
+        }
+        // A cancel already flagged refuses to start a connect.
+        if (cas(*(int*)((nint)self + 8))) {
+            return 0;
+        }
+        bpj((ai*)((nint)self + 4)).BeginConnect();
+        // Polls every 10 ms, calling cbc between polls, and returns 0 at once if cancel is flagged
+        // during the wait.
+        while (bpj((ai*)((nint)self + 4)).GetAsyncCallbackStatus() == 0) {
+            Sleep(10u);
+            cbc(*(int*)((nint)self + 8), 1);
+            if (cas(*(int*)((nint)self + 8))) {
+                return 0;
+            }
+        }
+        int connected = bpj((ai*)((nint)self + 4)).EndConnect() ? 1 : 0;
+        // A cancel flagged while EndConnect ran overrides a successful connect.
+        if (cas(*(int*)((nint)self + 8))) {
+            return 0;
+        }
+        return connected;
+    }
+    public static unsafe int bvd(CCommInterface* self) {
+        if (bwf((ai*)((nint)self + 4)) == null) {
+            return 0;
+        }
+        return bpj((ai*)((nint)self + 4)).Restart() ? 1 : 0;
+    }
+    public static unsafe void bve(CCommInterface* self) {
+        if (bwf((ai*)((nint)self + 4)) != null) {
+            bpj((ai*)((nint)self + 4)).CloseConnection();
+        }
+    }
+    public static unsafe int bvf(CCommInterface* self, uint command, byte* buffer, int bufferSize, byte* pResponse, int nResponseSize, int* pActualResponseSize, int nTimeoutExtension) {
+        if (bwf((ai*)((nint)self + 4)) == null) {
+            return 0;
+        }
+        // A pending cancel refuses the send before the string at +12 is cleared.
+        if (cas(*(int*)((nint)self + 8))) {
+            return 0;
+        }
+        bai((ATL.w*)((nint)self + 12));
+        return bpj((ai*)((nint)self + 4)).SendModbusCommand(command, buffer, bufferSize, pResponse, nResponseSize, pActualResponseSize, nTimeoutExtension) ? 1 : 0;
+    }
+    public static unsafe int bvg(CCommInterface* self, uint command, byte* buffer, int bufferSize, byte* pResponse, int nResponseSize, int* pActualResponseSize, int nTimeoutExtension) {
+        if (bwf((ai*)((nint)self + 4)) == null) {
+            return 0;
+        }
+        // The critical section serialises whole begin/poll/end exchanges on this interface. The
+        // wait does not stop on cancel; it runs until the callback completes.
+        EnterCriticalSection((_RTL_CRITICAL_SECTION*)((nint)self + 20));
+        cat(*(int*)((nint)self + 8));
+        bai((ATL.w*)((nint)self + 12));
+        bpj((ai*)((nint)self + 4)).BeginSendCommand(command, buffer, bufferSize, nTimeoutExtension, null);
+        while (bpj((ai*)((nint)self + 4)).GetAsyncCallbackStatus() == 0) {
+            cbc(*(int*)((nint)self + 8), 1);
+            Sleep(1u);
+        }
+        int succeeded = bpj((ai*)((nint)self + 4)).EndSendCommand(pResponse, nResponseSize, pActualResponseSize) ? 1 : 0;
+        LeaveCriticalSection((_RTL_CRITICAL_SECTION*)((nint)self + 20));
+        // Cancellation is checked only after the lock is released. It turns even a successful
+        // exchange into 0, after passing 262 to bdz for the string at +12.
+        if (cas(*(int*)((nint)self + 8))) {
+            bdz((ATL.h*)((nint)self + 12), 262u);
+            return 0;
+        }
+        return succeeded;
+    }
+    public static unsafe void bvh(CCommInterface* self, CWnd* pParent, int eAbortType, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool bShowProgress) {
+        car(*(int*)((nint)self + 8), pParent, eAbortType, bShowProgress ? 1 : 0);
+    }
+    public static unsafe void bvi(CCommInterface* self, HWND__* hwndParent, int eAbortType, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool bShowProgress) {
+        CWnd* parentWindow = cgg(hwndParent);
+        bvh(self, parentWindow, eAbortType, bShowProgress);
+    }
+    public static unsafe void bvj(CCommInterface* self) {
+        cau(*(int*)((nint)self + 8));
+    }
+    public static unsafe void bvl(CCommInterface* self, int nPos) {
+        cay(*(int*)((nint)self + 8), nPos);
+    }
+    public static unsafe void bvm(CCommInterface* self, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool bShow) {
+        caz(*(int*)((nint)self + 8), bShow ? 1 : 0);
+    }
+    public static unsafe void bvo(CCommInterface* self, int eAbortType) {
+        // Writes the abort type straight into the dialog at +8, field +116.
+        buw((CCommProgressDialog*)*(int*)((nint)self + 8), eAbortType);
+    }
+    public static unsafe int bvq(CCommInterface* self) {
+        if (bwf((ai*)((nint)self + 4)) == null) {
+            return 0;
+        }
+        return bpj((ai*)((nint)self + 4)).GetOptimumPayload();
+    }
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    public static unsafe bool bvr(CCommInterface* self, System.Windows.Forms.IWin32Window pParent) {
+        if (bwf((ai*)((nint)self + 4)) == null) {
+            return false;
+        }
+        return bpj((ai*)((nint)self + 4)).OpenConfigurationDialog(pParent);
+    }
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    public static unsafe bool bvu(CCommInterface* self) {
+        return cas(*(int*)((nint)self + 8));
+    }
+    public static unsafe int bvw(CCommInterface* self) {
+        if (bwf((ai*)((nint)self + 4)) == null) {
+            return 0;
+        }
+        return bpj((ai*)((nint)self + 4)).GetCurrentStationAddress();
+    }
+    public static unsafe int bvx(CCommInterface* self) {
+        if (bwf((ai*)((nint)self + 4)) == null) {
+            return 0;
+        }
+        return bpj((ai*)((nint)self + 4)).IsDialupMode() ? 1 : 0;
+    }
+    /// <summary>
+    /// No null check here, unlike the other wrappers. The managed object must exist before calling
+    /// this or bvz.
+    /// </summary>
+    public static unsafe void bvy(CCommInterface* self, uint command, byte* buffer, int bufferSize, int timeoutExtension, HWND__* hCallerHwnd) {
+        bpj((ai*)((nint)self + 4)).BeginSendCommand(command, buffer, bufferSize, timeoutExtension, hCallerHwnd);
+    }
+    public static unsafe int bvz(CCommInterface* self, byte* pResponse, int nResponseSize, int* pResulLen) {
+        return bpj((ai*)((nint)self + 4)).EndSendCommand(pResponse, nResponseSize, pResulLen) ? 1 : 0;
+    }
+    public static unsafe HWND__* bwb(CCommInterface* self) {
+        return cba(*(int*)((nint)self + 8));
+    }
+    [System.Runtime.CompilerServices.SpecialName]
+    public static unsafe ai* bwc(ai* self, CCommInterfaceManaged t) {
+        // The handle is stored in 4 bytes. It keeps the object alive until bwd frees it.
+        System.Runtime.InteropServices.GCHandle handle = System.Runtime.InteropServices.GCHandle.Alloc((object)t);
+        System.IntPtr handleAddress = (System.IntPtr)handle;
+        *(int*)self = handleAddress.ToInt32();
+        return self;
+    }
+    public static unsafe void bwd(ai* self) {
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)new System.IntPtr(*(int*)self);
+        handle.Free();
+        *(int*)self = 0;
+    }
+    [System.Runtime.CompilerServices.SpecialName]
+    public static unsafe ai* bwe(ai* self, CCommInterfaceManaged t) {
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)new System.IntPtr(*(int*)self);
+        handle.Target = (object)t;
+        return self;
+    }
+    public static unsafe CCommInterfaceManaged bwf(ai* self) {
+        System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)new System.IntPtr(*(int*)self);
+        return (CCommInterfaceManaged)handle.Target;
+    }
+    public static unsafe int bwg(CByteArray* self) {
+        return *(int*)((nint)self + 8);
+    }
+    public static unsafe void bwh(CByteArray* self) {
+        cht(self, 0, -1);
+    }
+    public static unsafe byte* bwj(CByteArray* self, int nIndex) {
+        // Valid indexes are 0 to size - 1 (size at +8); anything else goes to
+        // AfxThrowInvalidArgException. Data starts at the pointer at +4.
+        if (nIndex < 0 || nIndex >= *(int*)((nint)self + 8)) {
+            AfxThrowInvalidArgException();
+        }
+        return (byte*)(*(int*)((nint)self + 4) + nIndex);
+    }
+    public static unsafe byte bwk(CByteArray* self, int nIndex) {
+        return bwi(self, nIndex);
+    }
+    public static unsafe byte* cig(CByteArray* self, int nIndex) {
+        return bwj(self, nIndex);
+    }
+    public static unsafe int bwl(CUIntArray* self) {
+        return *(int*)((nint)self + 8);
+    }
+    public static unsafe void bwq(CControllerIPAddressing* self) {
+        *(int*)((nint)self + 4) = 4;
+        *(int*)((nint)self + 200) = 0;
+        // Three 16-int tables sit back to back at +8, +72 and +136. The first and third start at
+        // 0, the middle at 255 per entry.
+        for (int index = 0; index < 16; index++) {
+            *(int*)((nint)self + 8 + index * 4) = 0;
+            *(int*)((nint)self + 136 + index * 4) = 0;
+            *(int*)((nint)self + 72 + index * 4) = 255;
+        }
+        *(int*)((nint)self + 72) = 255;
+        *(int*)((nint)self + 76) = 255;
+        *(int*)((nint)self + 80) = 255;
+    }
+    [System.Runtime.CompilerServices.SpecialName]
+    public static unsafe CControllerIPAddressing* bws(CControllerIPAddressing* self, CControllerIPAddressing* objData) {
+        *(int*)((nint)self + 4) = *(int*)((nint)objData + 4);
+        *(int*)((nint)self + 200) = *(int*)((nint)objData + 200);
+        for (int index = 0; index < 16; index++) {
+            *(int*)((nint)self + 8 + index * 4) = *(int*)((nint)objData + 8 + index * 4);
+            *(int*)((nint)self + 136 + index * 4) = *(int*)((nint)objData + 136 + index * 4);
+            *(int*)((nint)self + 72 + index * 4) = *(int*)((nint)objData + 72 + index * 4);
+        }
+        return self;
+    }
+    /// <summary>
+    /// Only the first 4 entries of each table are stored, in slots 0–3, 4–7 and 8–11. +200 goes to
+    /// slot 31, and +4 is not stored. bxj fills slots 12–30 of the same list.
+    /// </summary>
+    public static unsafe void bwt(CControllerIPAddressing* self, CUIntArray* arrConfig) {
+        *(int*)bie(arrConfig, 0) = *(int*)((nint)self + 8);
+        *(int*)bie(arrConfig, 1) = *(int*)((nint)self + 12);
+        *(int*)bie(arrConfig, 2) = *(int*)((nint)self + 16);
+        *(int*)bie(arrConfig, 3) = *(int*)((nint)self + 20);
+        *(int*)bie(arrConfig, 4) = *(int*)((nint)self + 72);
+        *(int*)bie(arrConfig, 5) = *(int*)((nint)self + 76);
+        *(int*)bie(arrConfig, 6) = *(int*)((nint)self + 80);
+        *(int*)bie(arrConfig, 7) = *(int*)((nint)self + 84);
+        *(int*)bie(arrConfig, 8) = *(int*)((nint)self + 136);
+        *(int*)bie(arrConfig, 9) = *(int*)((nint)self + 140);
+        *(int*)bie(arrConfig, 10) = *(int*)((nint)self + 144);
+        *(int*)bie(arrConfig, 11) = *(int*)((nint)self + 148);
+        *(int*)bie(arrConfig, 31) = *(int*)((nint)self + 200);
+    }
+    /// <summary>
+    /// Exact inverse of bwt. Table entries 4–15 and +4 are left unchanged.
+    /// </summary>
+    public static unsafe void bwu(CControllerIPAddressing* self, CUIntArray* arrConfig) {
+        *(int*)((nint)self + 8) = *(int*)bie(arrConfig, 0);
+        *(int*)((nint)self + 12) = *(int*)bie(arrConfig, 1);
+        *(int*)((nint)self + 16) = *(int*)bie(arrConfig, 2);
+        *(int*)((nint)self + 20) = *(int*)bie(arrConfig, 3);
+        *(int*)((nint)self + 72) = *(int*)bie(arrConfig, 4);
+        *(int*)((nint)self + 76) = *(int*)bie(arrConfig, 5);
+        *(int*)((nint)self + 80) = *(int*)bie(arrConfig, 6);
+        *(int*)((nint)self + 84) = *(int*)bie(arrConfig, 7);
+        *(int*)((nint)self + 136) = *(int*)bie(arrConfig, 8);
+        *(int*)((nint)self + 140) = *(int*)bie(arrConfig, 9);
+        *(int*)((nint)self + 144) = *(int*)bie(arrConfig, 10);
+        *(int*)((nint)self + 148) = *(int*)bie(arrConfig, 11);
+        *(int*)((nint)self + 200) = *(int*)bie(arrConfig, 31);
+    }
+    [System.Runtime.CompilerServices.SpecialName]
+    public static unsafe CControllerIPConfig* bxe(CControllerIPConfig* self, CControllerIPConfig* objData) {
+        *(int*)((nint)self + 4) = *(int*)((nint)objData + 4);
+        *(int*)((nint)self + 8) = *(int*)((nint)objData + 8);
+        *(int*)((nint)self + 12) = *(int*)((nint)objData + 12);
+        *(int*)((nint)self + 16) = *(int*)((nint)objData + 16);
+        *(int*)((nint)self + 20) = *(int*)((nint)objData + 20);
+        *(int*)((nint)self + 24) = *(int*)((nint)objData + 24);
+        *(int*)((nint)self + 28) = *(int*)((nint)objData + 28);
+        *(int*)((nint)self + 32) = *(int*)((nint)objData + 32);
+        *(int*)((nint)self + 36) = *(int*)((nint)objData + 36);
+        *(int*)((nint)self + 48) = *(int*)((nint)objData + 48);
+        *(int*)((nint)self + 52) = *(int*)((nint)objData + 52);
+        *(int*)((nint)self + 48) = *(int*)((nint)objData + 48);
+        *(int*)((nint)self + 52) = *(int*)((nint)objData + 52);
+        *(int*)((nint)self + 56) = *(int*)((nint)objData + 56);
+        *(int*)((nint)self + 60) = *(int*)((nint)objData + 60);
+        *(int*)((nint)self + 64) = *(int*)((nint)objData + 64);
+        *(int*)((nint)self + 68) = *(int*)((nint)objData + 68);
+        *(int*)((nint)self + 72) = *(int*)((nint)objData + 72);
+        *(int*)((nint)self + 76) = *(int*)((nint)objData + 76);
+        *(int*)((nint)self + 80) = *(int*)((nint)objData + 80);
+        *(int*)((nint)self + 84) = *(int*)((nint)objData + 84);
+        *(int*)((nint)self + 88) = *(int*)((nint)objData + 88);
+        *(int*)((nint)self + 92) = *(int*)((nint)objData + 92);
+        *(int*)((nint)self + 96) = *(int*)((nint)objData + 96);
+        *(int*)((nint)self + 100) = *(int*)((nint)objData + 100);
+        *(int*)((nint)self + 104) = *(int*)((nint)objData + 104);
+        *(int*)((nint)self + 108) = *(int*)((nint)objData + 108);
+        *(int*)((nint)self + 112) = *(int*)((nint)objData + 112);
+        *(int*)((nint)self + 116) = *(int*)((nint)objData + 116);
+        return self;
+    }
+    /// <summary>
+    /// Slots 12–30. Fields +64 to +92 are not stored. Always returns 1.
+    /// </summary>
+    public static unsafe int bxj(CControllerIPConfig* self, CUIntArray* arrConfig) {
+        *(int*)bie(arrConfig, 12) = *(int*)((nint)self + 4);
+        *(int*)bie(arrConfig, 13) = *(int*)((nint)self + 8);
+        *(int*)bie(arrConfig, 14) = *(int*)((nint)self + 12);
+        *(int*)bie(arrConfig, 15) = *(int*)((nint)self + 16);
+        *(int*)bie(arrConfig, 16) = *(int*)((nint)self + 20);
+        *(int*)bie(arrConfig, 17) = *(int*)((nint)self + 24);
+        *(int*)bie(arrConfig, 18) = *(int*)((nint)self + 28);
+        *(int*)bie(arrConfig, 19) = *(int*)((nint)self + 32);
+        *(int*)bie(arrConfig, 20) = *(int*)((nint)self + 36);
+        *(int*)bie(arrConfig, 21) = *(int*)((nint)self + 48);
+        *(int*)bie(arrConfig, 22) = *(int*)((nint)self + 52);
+        *(int*)bie(arrConfig, 23) = *(int*)((nint)self + 56);
+        *(int*)bie(arrConfig, 24) = *(int*)((nint)self + 60);
+        *(int*)bie(arrConfig, 25) = *(int*)((nint)self + 96);
+        *(int*)bie(arrConfig, 26) = *(int*)((nint)self + 100);
+        *(int*)bie(arrConfig, 27) = *(int*)((nint)self + 104);
+        *(int*)bie(arrConfig, 28) = *(int*)((nint)self + 108);
+        *(int*)bie(arrConfig, 29) = *(int*)((nint)self + 112);
+        *(int*)bie(arrConfig, 30) = *(int*)((nint)self + 116);
+        return 1;
+    }
+}
