@@ -3,11 +3,6 @@ namespace caltanor.communication.foundation
 	#region Enums
      
      #region CaltanorDriver enums
-	///<summary>
-	/// Describes the Addressing Mode. This can be a Standard of an Extended mode.
-	///</summary>
-	public enum AddressingMode {Standard, Extended}
-
 	/// <summary>
 	/// Used for setting a field in Autocommupdate
 	/// </summary>

@@ -34,4 +34,20 @@ namespace caltanor.communication.foundation
 			set { this["assemblyName"] = value; }
 		}
 	}
+
+	/// <summary>
+	/// The Component entries of the Components section, keyed by their assembly names.
+	/// </summary>
+	public class ComponentCollection : ConfigurationElementCollection
+	{
+		protected override ConfigurationElement CreateNewElement()
+		{
+			return new ComponentElement();
+		}
+
+		protected override object GetElementKey(ConfigurationElement element)
+		{
+			return ((ComponentElement)element).AssemblyName;
+		}
+	}
 }

@@ -7,7 +7,7 @@ namespace caltanor.communication.foundation
 	/// Carries one diagnostic message; the subsystem name is folded into Message, so a handler
 	/// cannot recover it separately.
 	/// </summary>
-	public class DiagnosticEventArgs : EventArgs
+	public partial class DiagnosticEventArgs : EventArgs
 	{
 		public DiagnosticEventArgs (string subSysName, int severity, string msgText)
 		{

@@ -3,7 +3,7 @@ using caltanor.communication.foundation;
 
 namespace caltanor.communication.foundation
 {
-	public class DisconnectedEventArgs : EventArgs
+	public partial class DisconnectedEventArgs : EventArgs
 	{
 		/// <summary>
 		/// For example, ("Modem", "hangup", null) gives "Modem: Reason --&gt; hangup". The

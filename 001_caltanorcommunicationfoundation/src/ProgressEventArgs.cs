@@ -6,7 +6,7 @@ namespace caltanor.communication.foundation
 	/// <summary>
 	/// Carries a percentage as a double; no range is checked here.
 	/// </summary>
-	public class ProgressEventArgs : EventArgs
+	public partial class ProgressEventArgs : EventArgs
 	{
 		// constructor
 		public ProgressEventArgs (double percentDone)

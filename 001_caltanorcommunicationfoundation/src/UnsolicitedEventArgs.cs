@@ -6,7 +6,7 @@ namespace caltanor.communication.foundation
 	/// <summary>
 	/// Holds the array reference as given, so the handler and the raiser share the same buffer.
 	/// </summary>
-	public class UnsolicitedEventArgs : EventArgs
+	public partial class UnsolicitedEventArgs : EventArgs
 	{
 		// constructor
 		public UnsolicitedEventArgs (byte[] command, int commandExecutionTime)

@@ -207,6 +207,13 @@ namespace caltanor.communication.foundation
 
 	}
 
+	///<summary>
+	/// The CALTANOR Conduits listed in the configuration section.
+	///</summary>
+	public class CommunicationComponentCollection : System.Collections.Generic.List<CommunicationComponent>
+	{
+	}
+
 	/// <summary>
 	/// This class is used to store the configuration properties of a component. 
 	/// </summary>

@@ -6,7 +6,7 @@ namespace caltanor.communication.foundation
 	///<summary>
 	/// Describes a diagnostic message event
 	///</summary>
-	public class DiagnosticEventArgs : EventArgs
+	public partial class DiagnosticEventArgs : EventArgs
 	{
 
 		#region Class Members
@@ -105,7 +105,7 @@ namespace caltanor.communication.foundation
 	///<summary>
 	/// Describes a Disconnected message event argument
 	///</summary>
-    public class DisconnectedEventArgs : EventArgs
+    public partial class DisconnectedEventArgs : EventArgs
 	{
 
 		#region Class Fields
@@ -166,7 +166,7 @@ namespace caltanor.communication.foundation
 	///<summary>
 	/// Describes a ProgressText event argument
 	///</summary>
-	public class ProgressEventArgs : EventArgs
+	public partial class ProgressEventArgs : EventArgs
 	{
 
 		#region Class Fields
@@ -209,7 +209,7 @@ namespace caltanor.communication.foundation
     ///<summary>
     /// Describes an Unsolicited event argument
     ///</summary>
-    public class UnsolicitedEventArgs : EventArgs
+    public partial class UnsolicitedEventArgs : EventArgs
     {
         #region Class Fields
         private byte[] command;

@@ -23,8 +23,8 @@ unsafe public partial class CCommInterfaceManaged
 	public CCommInterfaceManaged(Type NewType, CCommInterface * pParentShell)
 	{
 		m_bAsyncCallback = false;
-		// Starts true; only a failed BeginSendCommand sets it false, which EndConnect then
-		// reports.
+		// Starts true; a failed connect or send sets it false, which EndConnect and
+		// EndSendCommand then report.
 		m_bAsyncValidResponse = true;
 		m_pParentShell = pParentShell;
 

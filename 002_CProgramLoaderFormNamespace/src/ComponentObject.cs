@@ -30,6 +30,14 @@ unsafe class ComponentObject
 	{
 		return m_pCommInterface;
 	}
+
+	/// <summary>
+	/// The list box shows the component by its display name.
+	/// </summary>
+	public override String ToString()
+	{
+		return Module.GetCommInterface((ai*)((nint)m_pCommInterface + 4)).GetDisplayName();
+	}
 }
 class ListOfComponents : ArrayList
 {

@@ -1,9 +1,9 @@
 internal partial class Module {
     public static unsafe std.dl* brx(std.dl* self, std.dl* _Right, uint _Roff, uint _Count) {
-        if (bpv(_Right) < _Roff) {
+        if (StdStringSize(_Right) < _Roff) {
             che((std._String_base*)self);
         }
-        uint length = bpv(_Right) - _Roff;
+        uint length = StdStringSize(_Right) - _Roff;
         if (_Count < length) {
             length = _Count;
         }
@@ -160,7 +160,7 @@ internal partial class Module {
         bal(self, newLength);
     }
     public static unsafe void bts(ATL.w* self, ATL.w* strSrc) {
-        bts(self, bak(strSrc), bab(strSrc));
+        bts(self, CString__GetString(strSrc), bab(strSrc));
     }
     public static unsafe std.dl* brx(std.dl* self, uint _Count, sbyte _Ch) {
         // A count equal to ajn reaches chd before any fill.
@@ -224,7 +224,7 @@ internal partial class Module {
         *(sbyte*)((nint)self + 48) = bsg(self, 32);
         // Without a stream buffer the stream starts with flag 4 set.
         if (*(int*)((nint)self + 40) == 0) {
-            bpy(self, 4, false);
+            IosSetState(self, 4, false);
         }
         if (_Isstd) {
             chi((std.ios_base*)self);
@@ -282,7 +282,7 @@ internal partial class Module {
         // The source offset is taken before baa, which may move the buffer. Unsigned compare: only
         // a source inside this string's own text (offset <= old length) is re-pointed into the new
         // buffer. A pointer below the buffer wraps to a huge value and is left as is.
-        uint sourceOffset = (uint)(int)((nint)pszSrc - (nint)bak(self));
+        uint sourceOffset = (uint)(int)((nint)pszSrc - (nint)CString__GetString(self));
         uint oldLength = (uint)bab(self);
         int newLength = (int)oldLength + nLength;
         sbyte* buffer = baa(self, newLength);
@@ -347,7 +347,7 @@ internal partial class Module {
         if (bwf((ai*)((nint)self + 4)) == null) {
             return 0;
         }
-        return bpj((ai*)((nint)self + 4)).OpenConnection() ? 1 : 0;
+        return GetCommInterface((ai*)((nint)self + 4)).OpenConnection() ? 1 : 0;
     }
     public static unsafe int bvc(CCommInterface* self) {
         if (bwf((ai*)((nint)self + 4)) == null) {
@@ -357,17 +357,17 @@ internal partial class Module {
         if (cas(*(int*)((nint)self + 8))) {
             return 0;
         }
-        bpj((ai*)((nint)self + 4)).BeginConnect();
+        GetCommInterface((ai*)((nint)self + 4)).BeginConnect();
         // Polls every 10 ms, calling cbc between polls, and returns 0 at once if cancel is flagged
         // during the wait.
-        while (bpj((ai*)((nint)self + 4)).GetAsyncCallbackStatus() == 0) {
+        while (GetCommInterface((ai*)((nint)self + 4)).GetAsyncCallbackStatus() == 0) {
             Sleep(10u);
             cbc(*(int*)((nint)self + 8), 1);
             if (cas(*(int*)((nint)self + 8))) {
                 return 0;
             }
         }
-        int connected = bpj((ai*)((nint)self + 4)).EndConnect() ? 1 : 0;
+        int connected = GetCommInterface((ai*)((nint)self + 4)).EndConnect() ? 1 : 0;
         // A cancel flagged while EndConnect ran overrides a successful connect.
         if (cas(*(int*)((nint)self + 8))) {
             return 0;
@@ -378,11 +378,11 @@ internal partial class Module {
         if (bwf((ai*)((nint)self + 4)) == null) {
             return 0;
         }
-        return bpj((ai*)((nint)self + 4)).Restart() ? 1 : 0;
+        return GetCommInterface((ai*)((nint)self + 4)).Restart() ? 1 : 0;
     }
     public static unsafe void bve(CCommInterface* self) {
         if (bwf((ai*)((nint)self + 4)) != null) {
-            bpj((ai*)((nint)self + 4)).CloseConnection();
+            GetCommInterface((ai*)((nint)self + 4)).CloseConnection();
         }
     }
     public static unsafe int bvf(CCommInterface* self, uint command, byte* buffer, int bufferSize, byte* pResponse, int nResponseSize, int* pActualResponseSize, int nTimeoutExtension) {
@@ -394,7 +394,7 @@ internal partial class Module {
             return 0;
         }
         bai((ATL.w*)((nint)self + 12));
-        return bpj((ai*)((nint)self + 4)).SendModbusCommand(command, buffer, bufferSize, pResponse, nResponseSize, pActualResponseSize, nTimeoutExtension) ? 1 : 0;
+        return GetCommInterface((ai*)((nint)self + 4)).SendModbusCommand(command, buffer, bufferSize, pResponse, nResponseSize, pActualResponseSize, nTimeoutExtension) ? 1 : 0;
     }
     public static unsafe int bvg(CCommInterface* self, uint command, byte* buffer, int bufferSize, byte* pResponse, int nResponseSize, int* pActualResponseSize, int nTimeoutExtension) {
         if (bwf((ai*)((nint)self + 4)) == null) {
@@ -405,17 +405,17 @@ internal partial class Module {
         EnterCriticalSection((_RTL_CRITICAL_SECTION*)((nint)self + 20));
         cat(*(int*)((nint)self + 8));
         bai((ATL.w*)((nint)self + 12));
-        bpj((ai*)((nint)self + 4)).BeginSendCommand(command, buffer, bufferSize, nTimeoutExtension, null);
-        while (bpj((ai*)((nint)self + 4)).GetAsyncCallbackStatus() == 0) {
+        GetCommInterface((ai*)((nint)self + 4)).BeginSendCommand(command, buffer, bufferSize, nTimeoutExtension, null);
+        while (GetCommInterface((ai*)((nint)self + 4)).GetAsyncCallbackStatus() == 0) {
             cbc(*(int*)((nint)self + 8), 1);
             Sleep(1u);
         }
-        int succeeded = bpj((ai*)((nint)self + 4)).EndSendCommand(pResponse, nResponseSize, pActualResponseSize) ? 1 : 0;
+        int succeeded = GetCommInterface((ai*)((nint)self + 4)).EndSendCommand(pResponse, nResponseSize, pActualResponseSize) ? 1 : 0;
         LeaveCriticalSection((_RTL_CRITICAL_SECTION*)((nint)self + 20));
         // Cancellation is checked only after the lock is released. It turns even a successful
         // exchange into 0, after passing 262 to bdz for the string at +12.
         if (cas(*(int*)((nint)self + 8))) {
-            bdz((ATL.h*)((nint)self + 12), 262u);
+            CString__LoadString((ATL.h*)((nint)self + 12), 262u);
             return 0;
         }
         return succeeded;
@@ -424,7 +424,7 @@ internal partial class Module {
         car(*(int*)((nint)self + 8), pParent, eAbortType, bShowProgress ? 1 : 0);
     }
     public static unsafe void bvi(CCommInterface* self, HWND__* hwndParent, int eAbortType, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool bShowProgress) {
-        CWnd* parentWindow = cgg(hwndParent);
+        CWnd* parentWindow = CWnd__FromHandle(hwndParent);
         bvh(self, parentWindow, eAbortType, bShowProgress);
     }
     public static unsafe void bvj(CCommInterface* self) {
@@ -444,14 +444,14 @@ internal partial class Module {
         if (bwf((ai*)((nint)self + 4)) == null) {
             return 0;
         }
-        return bpj((ai*)((nint)self + 4)).GetOptimumPayload();
+        return GetCommInterface((ai*)((nint)self + 4)).GetOptimumPayload();
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     public static unsafe bool bvr(CCommInterface* self, System.Windows.Forms.IWin32Window pParent) {
         if (bwf((ai*)((nint)self + 4)) == null) {
             return false;
         }
-        return bpj((ai*)((nint)self + 4)).OpenConfigurationDialog(pParent);
+        return GetCommInterface((ai*)((nint)self + 4)).OpenConfigurationDialog(pParent);
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     public static unsafe bool bvu(CCommInterface* self) {
@@ -461,23 +461,23 @@ internal partial class Module {
         if (bwf((ai*)((nint)self + 4)) == null) {
             return 0;
         }
-        return bpj((ai*)((nint)self + 4)).GetCurrentStationAddress();
+        return GetCommInterface((ai*)((nint)self + 4)).GetCurrentStationAddress();
     }
     public static unsafe int bvx(CCommInterface* self) {
         if (bwf((ai*)((nint)self + 4)) == null) {
             return 0;
         }
-        return bpj((ai*)((nint)self + 4)).IsDialupMode() ? 1 : 0;
+        return GetCommInterface((ai*)((nint)self + 4)).IsDialupMode() ? 1 : 0;
     }
     /// <summary>
     /// No null check here, unlike the other wrappers. The managed object must exist before calling
     /// this or bvz.
     /// </summary>
     public static unsafe void bvy(CCommInterface* self, uint command, byte* buffer, int bufferSize, int timeoutExtension, HWND__* hCallerHwnd) {
-        bpj((ai*)((nint)self + 4)).BeginSendCommand(command, buffer, bufferSize, timeoutExtension, hCallerHwnd);
+        GetCommInterface((ai*)((nint)self + 4)).BeginSendCommand(command, buffer, bufferSize, timeoutExtension, hCallerHwnd);
     }
     public static unsafe int bvz(CCommInterface* self, byte* pResponse, int nResponseSize, int* pResulLen) {
-        return bpj((ai*)((nint)self + 4)).EndSendCommand(pResponse, nResponseSize, pResulLen) ? 1 : 0;
+        return GetCommInterface((ai*)((nint)self + 4)).EndSendCommand(pResponse, nResponseSize, pResulLen) ? 1 : 0;
     }
     public static unsafe HWND__* bwb(CCommInterface* self) {
         return cba(*(int*)((nint)self + 8));
@@ -509,7 +509,7 @@ internal partial class Module {
         return *(int*)((nint)self + 8);
     }
     public static unsafe void bwh(CByteArray* self) {
-        cht(self, 0, -1);
+        CByteArray__SetSize(self, 0, -1);
     }
     public static unsafe byte* bwj(CByteArray* self, int nIndex) {
         // Valid indexes are 0 to size - 1 (size at +8); anything else goes to
@@ -558,37 +558,37 @@ internal partial class Module {
     /// slot 31, and +4 is not stored. bxj fills slots 12–30 of the same list.
     /// </summary>
     public static unsafe void bwt(CControllerIPAddressing* self, CUIntArray* arrConfig) {
-        *(int*)bie(arrConfig, 0) = *(int*)((nint)self + 8);
-        *(int*)bie(arrConfig, 1) = *(int*)((nint)self + 12);
-        *(int*)bie(arrConfig, 2) = *(int*)((nint)self + 16);
-        *(int*)bie(arrConfig, 3) = *(int*)((nint)self + 20);
-        *(int*)bie(arrConfig, 4) = *(int*)((nint)self + 72);
-        *(int*)bie(arrConfig, 5) = *(int*)((nint)self + 76);
-        *(int*)bie(arrConfig, 6) = *(int*)((nint)self + 80);
-        *(int*)bie(arrConfig, 7) = *(int*)((nint)self + 84);
-        *(int*)bie(arrConfig, 8) = *(int*)((nint)self + 136);
-        *(int*)bie(arrConfig, 9) = *(int*)((nint)self + 140);
-        *(int*)bie(arrConfig, 10) = *(int*)((nint)self + 144);
-        *(int*)bie(arrConfig, 11) = *(int*)((nint)self + 148);
-        *(int*)bie(arrConfig, 31) = *(int*)((nint)self + 200);
+        *(int*)CUIntArray__ElementAt(arrConfig, 0) = *(int*)((nint)self + 8);
+        *(int*)CUIntArray__ElementAt(arrConfig, 1) = *(int*)((nint)self + 12);
+        *(int*)CUIntArray__ElementAt(arrConfig, 2) = *(int*)((nint)self + 16);
+        *(int*)CUIntArray__ElementAt(arrConfig, 3) = *(int*)((nint)self + 20);
+        *(int*)CUIntArray__ElementAt(arrConfig, 4) = *(int*)((nint)self + 72);
+        *(int*)CUIntArray__ElementAt(arrConfig, 5) = *(int*)((nint)self + 76);
+        *(int*)CUIntArray__ElementAt(arrConfig, 6) = *(int*)((nint)self + 80);
+        *(int*)CUIntArray__ElementAt(arrConfig, 7) = *(int*)((nint)self + 84);
+        *(int*)CUIntArray__ElementAt(arrConfig, 8) = *(int*)((nint)self + 136);
+        *(int*)CUIntArray__ElementAt(arrConfig, 9) = *(int*)((nint)self + 140);
+        *(int*)CUIntArray__ElementAt(arrConfig, 10) = *(int*)((nint)self + 144);
+        *(int*)CUIntArray__ElementAt(arrConfig, 11) = *(int*)((nint)self + 148);
+        *(int*)CUIntArray__ElementAt(arrConfig, 31) = *(int*)((nint)self + 200);
     }
     /// <summary>
     /// Exact inverse of bwt. Table entries 4–15 and +4 are left unchanged.
     /// </summary>
     public static unsafe void bwu(CControllerIPAddressing* self, CUIntArray* arrConfig) {
-        *(int*)((nint)self + 8) = *(int*)bie(arrConfig, 0);
-        *(int*)((nint)self + 12) = *(int*)bie(arrConfig, 1);
-        *(int*)((nint)self + 16) = *(int*)bie(arrConfig, 2);
-        *(int*)((nint)self + 20) = *(int*)bie(arrConfig, 3);
-        *(int*)((nint)self + 72) = *(int*)bie(arrConfig, 4);
-        *(int*)((nint)self + 76) = *(int*)bie(arrConfig, 5);
-        *(int*)((nint)self + 80) = *(int*)bie(arrConfig, 6);
-        *(int*)((nint)self + 84) = *(int*)bie(arrConfig, 7);
-        *(int*)((nint)self + 136) = *(int*)bie(arrConfig, 8);
-        *(int*)((nint)self + 140) = *(int*)bie(arrConfig, 9);
-        *(int*)((nint)self + 144) = *(int*)bie(arrConfig, 10);
-        *(int*)((nint)self + 148) = *(int*)bie(arrConfig, 11);
-        *(int*)((nint)self + 200) = *(int*)bie(arrConfig, 31);
+        *(int*)((nint)self + 8) = *(int*)CUIntArray__ElementAt(arrConfig, 0);
+        *(int*)((nint)self + 12) = *(int*)CUIntArray__ElementAt(arrConfig, 1);
+        *(int*)((nint)self + 16) = *(int*)CUIntArray__ElementAt(arrConfig, 2);
+        *(int*)((nint)self + 20) = *(int*)CUIntArray__ElementAt(arrConfig, 3);
+        *(int*)((nint)self + 72) = *(int*)CUIntArray__ElementAt(arrConfig, 4);
+        *(int*)((nint)self + 76) = *(int*)CUIntArray__ElementAt(arrConfig, 5);
+        *(int*)((nint)self + 80) = *(int*)CUIntArray__ElementAt(arrConfig, 6);
+        *(int*)((nint)self + 84) = *(int*)CUIntArray__ElementAt(arrConfig, 7);
+        *(int*)((nint)self + 136) = *(int*)CUIntArray__ElementAt(arrConfig, 8);
+        *(int*)((nint)self + 140) = *(int*)CUIntArray__ElementAt(arrConfig, 9);
+        *(int*)((nint)self + 144) = *(int*)CUIntArray__ElementAt(arrConfig, 10);
+        *(int*)((nint)self + 148) = *(int*)CUIntArray__ElementAt(arrConfig, 11);
+        *(int*)((nint)self + 200) = *(int*)CUIntArray__ElementAt(arrConfig, 31);
     }
     [System.Runtime.CompilerServices.SpecialName]
     public static unsafe CControllerIPConfig* bxe(CControllerIPConfig* self, CControllerIPConfig* objData) {
@@ -627,25 +627,25 @@ internal partial class Module {
     /// Slots 12–30. Fields +64 to +92 are not stored. Always returns 1.
     /// </summary>
     public static unsafe int bxj(CControllerIPConfig* self, CUIntArray* arrConfig) {
-        *(int*)bie(arrConfig, 12) = *(int*)((nint)self + 4);
-        *(int*)bie(arrConfig, 13) = *(int*)((nint)self + 8);
-        *(int*)bie(arrConfig, 14) = *(int*)((nint)self + 12);
-        *(int*)bie(arrConfig, 15) = *(int*)((nint)self + 16);
-        *(int*)bie(arrConfig, 16) = *(int*)((nint)self + 20);
-        *(int*)bie(arrConfig, 17) = *(int*)((nint)self + 24);
-        *(int*)bie(arrConfig, 18) = *(int*)((nint)self + 28);
-        *(int*)bie(arrConfig, 19) = *(int*)((nint)self + 32);
-        *(int*)bie(arrConfig, 20) = *(int*)((nint)self + 36);
-        *(int*)bie(arrConfig, 21) = *(int*)((nint)self + 48);
-        *(int*)bie(arrConfig, 22) = *(int*)((nint)self + 52);
-        *(int*)bie(arrConfig, 23) = *(int*)((nint)self + 56);
-        *(int*)bie(arrConfig, 24) = *(int*)((nint)self + 60);
-        *(int*)bie(arrConfig, 25) = *(int*)((nint)self + 96);
-        *(int*)bie(arrConfig, 26) = *(int*)((nint)self + 100);
-        *(int*)bie(arrConfig, 27) = *(int*)((nint)self + 104);
-        *(int*)bie(arrConfig, 28) = *(int*)((nint)self + 108);
-        *(int*)bie(arrConfig, 29) = *(int*)((nint)self + 112);
-        *(int*)bie(arrConfig, 30) = *(int*)((nint)self + 116);
+        *(int*)CUIntArray__ElementAt(arrConfig, 12) = *(int*)((nint)self + 4);
+        *(int*)CUIntArray__ElementAt(arrConfig, 13) = *(int*)((nint)self + 8);
+        *(int*)CUIntArray__ElementAt(arrConfig, 14) = *(int*)((nint)self + 12);
+        *(int*)CUIntArray__ElementAt(arrConfig, 15) = *(int*)((nint)self + 16);
+        *(int*)CUIntArray__ElementAt(arrConfig, 16) = *(int*)((nint)self + 20);
+        *(int*)CUIntArray__ElementAt(arrConfig, 17) = *(int*)((nint)self + 24);
+        *(int*)CUIntArray__ElementAt(arrConfig, 18) = *(int*)((nint)self + 28);
+        *(int*)CUIntArray__ElementAt(arrConfig, 19) = *(int*)((nint)self + 32);
+        *(int*)CUIntArray__ElementAt(arrConfig, 20) = *(int*)((nint)self + 36);
+        *(int*)CUIntArray__ElementAt(arrConfig, 21) = *(int*)((nint)self + 48);
+        *(int*)CUIntArray__ElementAt(arrConfig, 22) = *(int*)((nint)self + 52);
+        *(int*)CUIntArray__ElementAt(arrConfig, 23) = *(int*)((nint)self + 56);
+        *(int*)CUIntArray__ElementAt(arrConfig, 24) = *(int*)((nint)self + 60);
+        *(int*)CUIntArray__ElementAt(arrConfig, 25) = *(int*)((nint)self + 96);
+        *(int*)CUIntArray__ElementAt(arrConfig, 26) = *(int*)((nint)self + 100);
+        *(int*)CUIntArray__ElementAt(arrConfig, 27) = *(int*)((nint)self + 104);
+        *(int*)CUIntArray__ElementAt(arrConfig, 28) = *(int*)((nint)self + 108);
+        *(int*)CUIntArray__ElementAt(arrConfig, 29) = *(int*)((nint)self + 112);
+        *(int*)CUIntArray__ElementAt(arrConfig, 30) = *(int*)((nint)self + 116);
         return 1;
     }
 }

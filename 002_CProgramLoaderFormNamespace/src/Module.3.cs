@@ -36,7 +36,7 @@ internal partial class Module
 		*(int*)((byte*)@this + 24) = 0;
 		// A fresh list holds one zero byte but is marked not valid until SetList stores real data.
 		CByteArray__SetSize((CByteArray*)((byte*)@this + 4), 1, -1);
-		*(sbyte*)CByteArray__ElementAt((CByteArray*)((byte*)@this + 4), 0) = 0;
+		*(sbyte*)bwj((CByteArray*)((byte*)@this + 4), 0) = 0;
 	}
 
 	public static unsafe int CFriendlyIPList__IsListValid(CFriendlyIPList* @this)
@@ -50,11 +50,11 @@ internal partial class Module
 	{
 		int i;
 
-		int nSize = CUIntArray__GetSize(arrFriendlyIP);
+		int nSize = bwl(arrFriendlyIP);
 		// Each value is truncated to a signed byte, so only the low 8 bits of each entry are kept.
 		CByteArray__SetSize((CByteArray*)((byte*)@this + 4), nSize, -1);
 		for (i = 0; i < nSize; i++) {
-			*(sbyte*)CByteArray__ElementAt((CByteArray*)((byte*)@this + 4), i) = (sbyte)(*CUIntArray__ElementAt(arrFriendlyIP, i));
+			*(sbyte*)bwj((CByteArray*)((byte*)@this + 4), i) = (sbyte)(*CUIntArray__ElementAt(arrFriendlyIP, i));
 		}
 		*(int*)((byte*)@this + 24) = 1;
 	}
@@ -63,10 +63,10 @@ internal partial class Module
 	{
 		int i;
 
-		int nSize = CByteArray__GetSize((CByteArray*)((byte*)@this + 4));
+		int nSize = bwg((CByteArray*)((byte*)@this + 4));
 		CUIntArray__SetSize(arrFriendlyIP, nSize, -1);
 		for (i = 0; i < nSize; i++) {
-			*CUIntArray__ElementAt(arrFriendlyIP, i) = *CByteArray__ElementAt((CByteArray*)((byte*)@this + 4), i);
+			*CUIntArray__ElementAt(arrFriendlyIP, i) = *bwj((CByteArray*)((byte*)@this + 4), i);
 		}
 	}
 
@@ -75,10 +75,10 @@ internal partial class Module
 	{
 		int i;
 
-		int nSize = CByteArray__GetSize((CByteArray*)((byte*)objData + 4));
+		int nSize = bwg((CByteArray*)((byte*)objData + 4));
 		CByteArray__SetSize((CByteArray*)((byte*)@this + 4), nSize, -1);
 		for (i = 0; i < nSize; i++) {
-			*CByteArray__ElementAt((CByteArray*)((byte*)@this + 4), i) = CByteArray__GetAt((CByteArray*)((byte*)objData + 4), i);
+			*bwj((CByteArray*)((byte*)@this + 4), i) = bwk((CByteArray*)((byte*)objData + 4), i);
 		}
 
 		CFriendlyIPList* result = @this;
@@ -285,7 +285,7 @@ internal partial class Module
     [System.Runtime.CompilerServices.SpecialName]
 	public static unsafe ATL.h* CString__assign(ATL.h* @this, byte* pszSrc)
 	{
-		ATL.h* result = CString__assign(@this, (sbyte*)pszSrc);
+		ATL.h* result = StringAssign(@this, (sbyte*)pszSrc);
 
 		return result;
 	}
@@ -325,7 +325,7 @@ internal partial class Module
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
 	public static unsafe bool CString__equals(ATL.h* str1, sbyte* psz2)
 	{
-		byte result = (byte)(CString__Compare(str1, psz2) == 0 ? 1 : 0);
+		byte result = (byte)(StringCompare(str1, psz2) == 0 ? 1 : 0);
 
 		return result != 0;
 	}
@@ -334,7 +334,7 @@ internal partial class Module
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
 	public static unsafe bool CString__notEquals(ATL.h* str1, ATL.h* str2)
 	{
-		byte result = (byte)(CString__Compare(str1, CString__GetString((ATL.w*)str2)) != 0 ? 1 : 0);
+		byte result = (byte)(StringCompare(str1, CString__GetString((ATL.w*)str2)) != 0 ? 1 : 0);
 
 		return result != 0;
 	}
@@ -439,7 +439,7 @@ internal partial class Module
 
 	public static unsafe void CCommProgressDialog__SetCommInterface(CCommProgressDialog* @this, CCommInterfaceManaged pCaltanorComm)
 	{
-		CAsyncCmdHandler__SetCommInterface((ai*)((byte*)@this + 112), pCaltanorComm);
+		bwe((ai*)((byte*)@this + 112), pCaltanorComm);
 	}
 
 	public static unsafe void CCommProgressDialog__DestroyWindow(CCommProgressDialog* @this)
@@ -488,7 +488,7 @@ internal partial class Module
 		// WM_UPDATE_PROGRESS_TEXT is handled. The message is posted only when the flag at offset
 		// 122 is set.
 		EnterCriticalSection((_RTL_CRITICAL_SECTION*)((byte*)@this + 128));
-		CString__assign((ATL.h*)((byte*)@this + 124), szProgressText);
+		StringAssign((ATL.h*)((byte*)@this + 124), szProgressText);
 		LeaveCriticalSection((_RTL_CRITICAL_SECTION*)((byte*)@this + 128));
 		if (*(byte*)((byte*)@this + 122) != 0) {
 			CProgramStatusDlg__PostMessage((CWnd*)@this, WM_UPDATE_PROGRESS_TEXT, 0, 0);
@@ -553,11 +553,11 @@ internal partial class Module
 		switch (*(int*)((byte*)@this + 116)) {
 		case 1: // AbortConnect
 			try {
-				GetCmdHandler((ai*)((byte*)@this + 112)).AbortConnect();
+				GetCommInterface((ai*)((byte*)@this + 112)).AbortConnect();
 				// The loop spins until the async handler reports a callback status, pumping
 				// messages so the dialog stays responsive. An InvalidOperationException ends the
 				// wait silently.
-				while (GetCmdHandler((ai*)((byte*)@this + 112)).GetAsyncCallbackStatus() == 0) {
+				while (GetCommInterface((ai*)((byte*)@this + 112)).GetAsyncCallbackStatus() == 0) {
 					CCommProgressDialog__PumpMessages(@this, 0);
 					Sleep(0);
 				}
@@ -570,11 +570,11 @@ internal partial class Module
 				// Any pending connect is aborted first, with its exceptions ignored, so that a
 				// failure there does not stop the send abort.
 				try {
-					GetCmdHandler((ai*)((byte*)@this + 112)).AbortConnect();
+					GetCommInterface((ai*)((byte*)@this + 112)).AbortConnect();
 				} catch (System.Exception) {
 				}
-				GetCmdHandler((ai*)((byte*)@this + 112)).AbortSendCommand();
-				while (GetCmdHandler((ai*)((byte*)@this + 112)).GetAsyncCallbackStatus() == 0) {
+				GetCommInterface((ai*)((byte*)@this + 112)).AbortSendCommand();
+				while (GetCommInterface((ai*)((byte*)@this + 112)).GetAsyncCallbackStatus() == 0) {
 					CCommProgressDialog__PumpMessages(@this, 0);
 					Sleep(0);
 				}
@@ -584,8 +584,8 @@ internal partial class Module
 
 		case 3: // AbortSendResponse
 			try {
-				GetCmdHandler((ai*)((byte*)@this + 112)).AbortSendResponse();
-				while (GetCmdHandler((ai*)((byte*)@this + 112)).GetAsyncCallbackStatus() == 0) {
+				GetCommInterface((ai*)((byte*)@this + 112)).AbortSendResponse();
+				while (GetCommInterface((ai*)((byte*)@this + 112)).GetAsyncCallbackStatus() == 0) {
 					CCommProgressDialog__PumpMessages(@this, 0);
 					Sleep(0);
 				}

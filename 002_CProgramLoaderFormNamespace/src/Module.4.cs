@@ -8,24 +8,24 @@ internal partial class Module
 	/// </summary>
 	public static unsafe void ccf(CRTClockDialog* dialog, int enable)
 	{
-		cfe(ceu((CWnd*)dialog, 1544), enable);
-		cfe(ceu((CWnd*)dialog, 1545), enable);
-		cfe(ceu((CWnd*)dialog, 1546), enable);
-		cfe(ceu((CWnd*)dialog, 1547), enable);
-		cfe(ceu((CWnd*)dialog, 1548), enable);
-		cfe(ceu((CWnd*)dialog, 1549), enable);
-		cfe(ceu((CWnd*)dialog, 1533), enable);
-		cfe(ceu((CWnd*)dialog, 1534), enable);
-		cfe(ceu((CWnd*)dialog, 1535), enable);
-		cfe(ceu((CWnd*)dialog, 1536), enable);
-		cfe(ceu((CWnd*)dialog, 1537), enable);
-		cfe(ceu((CWnd*)dialog, 1538), enable);
+		CWnd__EnableWindow(CWnd__GetDlgItem((CWnd*)dialog, 1544), enable);
+		CWnd__EnableWindow(CWnd__GetDlgItem((CWnd*)dialog, 1545), enable);
+		CWnd__EnableWindow(CWnd__GetDlgItem((CWnd*)dialog, 1546), enable);
+		CWnd__EnableWindow(CWnd__GetDlgItem((CWnd*)dialog, 1547), enable);
+		CWnd__EnableWindow(CWnd__GetDlgItem((CWnd*)dialog, 1548), enable);
+		CWnd__EnableWindow(CWnd__GetDlgItem((CWnd*)dialog, 1549), enable);
+		CWnd__EnableWindow(CWnd__GetDlgItem((CWnd*)dialog, 1533), enable);
+		CWnd__EnableWindow(CWnd__GetDlgItem((CWnd*)dialog, 1534), enable);
+		CWnd__EnableWindow(CWnd__GetDlgItem((CWnd*)dialog, 1535), enable);
+		CWnd__EnableWindow(CWnd__GetDlgItem((CWnd*)dialog, 1536), enable);
+		CWnd__EnableWindow(CWnd__GetDlgItem((CWnd*)dialog, 1537), enable);
+		CWnd__EnableWindow(CWnd__GetDlgItem((CWnd*)dialog, 1538), enable);
 	}
 
 	public static unsafe void ccg(CRTClockDialog* dialog, int enable)
 	{
-		cfe(ceu((CWnd*)dialog, 1550), enable);
-		cfe(ceu((CWnd*)dialog, 1539), enable);
+		CWnd__EnableWindow(CWnd__GetDlgItem((CWnd*)dialog, 1550), enable);
+		CWnd__EnableWindow(CWnd__GetDlgItem((CWnd*)dialog, 1539), enable);
 	}
 
 	/// <summary>
@@ -34,21 +34,21 @@ internal partial class Module
 	/// </summary>
 	public static unsafe void ccl(CRTClockDialog* dialog)
 	{
-		cce(dialog, 1);
+		CRTClockDialog__SetEnableDtTmPicker(dialog, 1);
 		ccf(dialog, 0);
 		ccg(dialog, 0);
 	}
 
 	public static unsafe void ccm(CRTClockDialog* dialog)
 	{
-		cce(dialog, 0);
+		CRTClockDialog__SetEnableDtTmPicker(dialog, 0);
 		ccf(dialog, 1);
 		ccg(dialog, 0);
 	}
 
 	public static unsafe void ccn(CRTClockDialog* dialog)
 	{
-		cce(dialog, 0);
+		CRTClockDialog__SetEnableDtTmPicker(dialog, 0);
 		ccf(dialog, 0);
 		ccg(dialog, 1);
 	}
@@ -63,7 +63,7 @@ internal partial class Module
 			int timerId = *(int*)((nint)dialog + 120);
 			if (timerId != 0)
 			{
-				cbk((CWnd*)dialog, (uint)timerId);
+				CWnd__KillTimer((CWnd*)dialog, (uint)timerId);
 			}
 			int mode = *(int*)((nint)dialog + 112);
 			// Modes 0 and 1 pass six unsigned 16-bit fields from offsets 192 to 202; mode 2 passes
@@ -88,7 +88,7 @@ internal partial class Module
 		int timerId = *(int*)((nint)dialog + 120);
 		if (timerId != 0)
 		{
-			cbk((CWnd*)dialog, (uint)timerId);
+			CWnd__KillTimer((CWnd*)dialog, (uint)timerId);
 		}
 		cia((CDialog*)dialog);
 	}
@@ -100,7 +100,7 @@ internal partial class Module
 
 	public static unsafe void ccz(CTimedCloser* closer, CDataExchange* pDX)
 	{
-		bbm((CWnd*)closer, pDX);
+		CDialog__DoDataExchange((CWnd*)closer, pDX);
 	}
 
 	public static unsafe void cdb(CTimedCloser* closer, sbyte* linkName)
@@ -114,9 +114,9 @@ internal partial class Module
 	{
 		// Id 1 is the one armed in cdd; it is released before EndLink and before the dialog is
 		// ended.
-		cbk((CWnd*)closer, 1u);
+		CWnd__KillTimer((CWnd*)closer, 1u);
 		EndLink((sbyte*)((nint)closer + 112));
-		cbl((CWnd*)closer, nIDEvent);
+		CCommProgressDialog__OnTimeout((CWnd*)closer, nIDEvent);
 		cib((CDialog*)closer, 1);
 	}
 
@@ -129,7 +129,7 @@ internal partial class Module
 
 	public static unsafe void cdh(CUnlockController* dialog, CDataExchange* pDX)
 	{
-		bbm((CWnd*)dialog, pDX);
+		CDialog__DoDataExchange((CWnd*)dialog, pDX);
 		DDX_Text(pDX, 1015, (ATL.h*)((nint)dialog + 116));
 		// On validation, the text of control 1015 is limited to 8 characters.
 		DDV_MaxChars(pDX, (ATL.h*)((nint)dialog + 116), 8);
@@ -205,7 +205,7 @@ internal partial class Module
 
 	public static unsafe void ceb(CWorkbenchOptions* dialog, CDataExchange* pDX)
 	{
-		bbm((CWnd*)dialog, pDX);
+		CDialog__DoDataExchange((CWnd*)dialog, pDX);
 		DDX_Check(pDX, 1001, (int*)((nint)dialog + 116));
 		DDX_Check(pDX, 1000, (int*)((nint)dialog + 120));
 	}
@@ -217,7 +217,7 @@ internal partial class Module
 
 	public static unsafe void cek(CWorkbenchAbout* dialog, CDataExchange* pDX)
 	{
-		bbm((CWnd*)dialog, pDX);
+		CDialog__DoDataExchange((CWnd*)dialog, pDX);
 		DDX_Text(pDX, 1098, (ATL.h*)((nint)dialog + 112));
 		DDX_Text(pDX, 1097, (ATL.h*)((nint)dialog + 116));
 		DDX_Text(pDX, 1100, (ATL.h*)((nint)dialog + 120));

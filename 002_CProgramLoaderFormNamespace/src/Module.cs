@@ -182,15 +182,15 @@ internal unsafe partial class Module
     /// </summary>
     public static void LoadProjectSettings( ProjectData* project)
     {
-        int value = (int)GetPrivateProfileIntA(aic, aiq, 0, azz( (ATL.w*)((nint)project+ 8)));
+        int value = (int)GetPrivateProfileIntA(aic, aiq, 0, CString__GetString( (ATL.w*)((nint)project+ 8)));
         if (value == 0)
         {
-            int legacyValue = (int)GetPrivateProfileIntA(aje, aie, 0, azz( (ATL.w*)((nint)project+ 8)));
+            int legacyValue = (int)GetPrivateProfileIntA(aje, aie, 0, CString__GetString( (ATL.w*)((nint)project+ 8)));
             if (legacyValue == 0)
             {
                 // Rereads the main key with a default of 14. This gives 14 when the key is absent,
                 // but still 0 if the key is present and set to 0.
-                value = (int)GetPrivateProfileIntA(aic, aiq, 14, azz( (ATL.w*)((nint)project+ 8)));
+                value = (int)GetPrivateProfileIntA(aic, aiq, 14, CString__GetString( (ATL.w*)((nint)project+ 8)));
             }
             else
             {
@@ -211,7 +211,7 @@ internal unsafe partial class Module
             }
         }
         *(int*)((nint)project+ 40) = value;
-        short count = (short)GetPrivateProfileIntA(aje, ajb, 1, azz( (ATL.w*)((nint)project+ 8)));
+        short count = (short)GetPrivateProfileIntA(aje, ajb, 1, CString__GetString( (ATL.w*)((nint)project+ 8)));
         // Valid counts are 1 through 4; anything else, including a missing key's default path
         // producing a bad value, is stored as 1.
         if (count >= 1 && count <= 4)
@@ -557,7 +557,7 @@ internal unsafe partial class Module
     /// </summary>
     public static void SetDialogParents( ProjectData* pProjectData,  HWND__* hParent)
     {
-        CWnd* parent = cgg( hParent);
+        CWnd* parent = CWnd__FromHandle( hParent);
         bit( *(int*)((nint)pProjectData+ 236),  parent);
         biu( *(int*)((nint)pProjectData+ 240),  parent);
         biv( *(int*)((nint)pProjectData+ 244),  parent);
@@ -585,7 +585,7 @@ internal unsafe partial class Module
     public static _LockControllerData* LockControllerDataAssign( _LockControllerData* data,  _LockControllerData* source)
     {
         *(int*)data = *(int*)source;
-        azw( (ATL.h*)((nint)data+ 4),  (ATL.h*)((nint)source+ 4));
+        CString__assign( (ATL.h*)((nint)data+ 4),  (ATL.h*)((nint)source+ 4));
         _LockControllerData* result = data;
         return result;
     }
@@ -782,13 +782,13 @@ internal unsafe partial class Module
 
     public static int StringCompare( ATL.h* str,  sbyte* psz)
     {
-        int result = MbStringCompare( bak( (ATL.w*)str),  psz);
+        int result = MbStringCompare( CString__GetString( (ATL.w*)str),  psz);
         return result;
     }
 
     public static int StringCompareNoCase( ATL.h* str,  sbyte* psz)
     {
-        int result = MbStringCompareNoCase( bak( (ATL.w*)str),  psz);
+        int result = MbStringCompareNoCase( CString__GetString( (ATL.w*)str),  psz);
         return result;
     }
 
@@ -807,7 +807,7 @@ internal unsafe partial class Module
     [return: MarshalAs(UnmanagedType.U1)]
     public static bool StringEquals(  ATL.h* str1,  ATL.h* str2)
     {
-        byte equal = (byte)(StringCompare( str1,  azz( (ATL.w*)str2)) == 0 ? 1 : 0);
+        byte equal = (byte)(StringCompare( str1,  CString__GetString( (ATL.w*)str2)) == 0 ? 1 : 0);
         return equal!= 0;
     }
 

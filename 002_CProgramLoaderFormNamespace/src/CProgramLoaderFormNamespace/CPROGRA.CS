@@ -214,6 +214,7 @@ namespace CProgramLoaderFormNamespace
 			this.m_FileList.Name = "m_FileList";
 			this.m_FileList.Size = new System.Drawing.Size(460, 248);
 			this.m_FileList.TabIndex = 8;
+			this.m_FileList.View = System.Windows.Forms.View.Details;
 			this.m_FileList.MouseUp +=new System.Windows.Forms.MouseEventHandler(this.OnMouseUp);
 			this.m_FileList.KeyUp +=new System.Windows.Forms.KeyEventHandler(this.OnKeyUp);
 			this.m_FileList.ColumnClick += new System.Windows.Forms.ColumnClickEventHandler(this.OnColumnClick);
