@@ -52,13 +52,14 @@ namespace caltanor.communication.foundation
 
 				StringReader s=new StringReader(xmlString);
 				XmlTextReader xtr=new XmlTextReader(s);
-				// With no resolver, external DTDs and entities are not fetched.
-				xtr.XmlResolver=null;
+				// The resolver fetches nothing, so external DTDs and entities are not fetched. (Mono's
+				// validating reader finds no schema when the resolver is null.)
+				xtr.XmlResolver=new NoFetchResolver();
 				XmlValidatingReader vr=null;
 
 				// Create the XML Validating reader using the XmlTextReader.
 				vr = new XmlValidatingReader(xtr);
-				vr.XmlResolver=null;
+				vr.XmlResolver=new NoFetchResolver();
 				// Add the schemas to the validating reader.
 				vr.Schemas.Add(sc);
 
@@ -81,6 +82,19 @@ namespace caltanor.communication.foundation
 
 
 			return m_success;
+		}
+
+		private class NoFetchResolver : XmlResolver
+		{
+			public override System.Net.ICredentials Credentials
+			{
+				set { }
+			}
+
+			public override object GetEntity(System.Uri absoluteUri, string role, System.Type ofObjectToReturn)
+			{
+				return null;
+			}
 		}
 
 		// Validation error handler.
