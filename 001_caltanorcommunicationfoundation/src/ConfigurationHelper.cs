@@ -22,10 +22,10 @@ namespace caltanor.communication.foundation
 			// the config file of any application using ISDK.
 			ExeConfigurationFileMap configFileMap = new ExeConfigurationFileMap();
 			Assembly thisAssembly = Assembly.GetCallingAssembly();
-			// CodeBase is a file URI. GetDirectoryName keeps the URI form, and LocalPath turns it
-			// into a plain folder path.
-			Uri currentAssemblyPath = new Uri(Path.GetDirectoryName(thisAssembly.CodeBase));
-			configFileMap.ExeConfigFilename = Path.Combine(currentAssemblyPath.LocalPath, CALTANOR_COMMUNICATION_FOUNDATION_CONFIG_FILE);
+			// CodeBase is a file URI. LocalPath turns it into a plain file path, and GetDirectoryName
+			// gives its folder.
+			Uri currentAssemblyPath = new Uri(thisAssembly.CodeBase);
+			configFileMap.ExeConfigFilename = Path.Combine(Path.GetDirectoryName(currentAssemblyPath.LocalPath), CALTANOR_COMMUNICATION_FOUNDATION_CONFIG_FILE);
 			// Get the current configuration file.
 			System.Configuration.Configuration config =
 				ConfigurationManager.OpenMappedExeConfiguration(configFileMap, ConfigurationUserLevel.None);			

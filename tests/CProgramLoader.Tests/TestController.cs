@@ -1,0 +1,41 @@
+using System;
+using System.Runtime.InteropServices;
+using caltanor.communication.foundation;
+
+/// <summary>
+/// The simulated controller's CCommInterface as the start makes it, over the type that discovery finds.
+/// </summary>
+unsafe static class TestController
+{
+	public static CCommInterface* Create()
+	{
+		return Program.CreateCommInterface(CaltanorDiscovery.GetAvailableComponentTypes(typeof(ICaltanorCommunication))[0]);
+	}
+
+	public static CCommInterface* Connected()
+	{
+		CCommInterface* pCommunication = Create();
+		Module.bvb(pCommunication);
+		return pCommunication;
+	}
+
+	public static CCommInterfaceManaged Bridge(CCommInterface* pCommunication)
+	{
+		return Module.GetCommInterface((ai*)((nint)pCommunication + 4));
+	}
+
+	/// <summary>
+	/// Writes a program to the controller: its name, then its bytes in one segment.
+	/// </summary>
+	public static void Write(CCommInterface* pCommunication, string strName, int nBytes)
+	{
+		byte[] arrSegment = new byte[4 + nBytes];
+		Module.SendProgramCodeCommand(pCommunication, ProgramCodeSubCommands.MPC_WriteCProgramFilename, System.Text.Encoding.ASCII.GetBytes(strName + "\0"));
+		Module.SendProgramCodeCommand(pCommunication, ProgramCodeSubCommands.MPC_WriteSegmentToFile, arrSegment);
+	}
+
+	public static void SetState(CCommInterface* pCommunication, int nIndex, byte nState)
+	{
+		Module.SendProgramCodeCommand(pCommunication, ProgramCodeSubCommands.MPC_SetCProgramState, new byte[] { nState, (byte)nIndex });
+	}
+}
