@@ -24,7 +24,7 @@ namespace ProgramStatusFormNamespace
 			this.m_DataGridProgramStatus.Name = "m_DataGridProgramStatus";
 			this.m_DataGridProgramStatus.ReadOnly = true;
 			this.m_DataGridProgramStatus.Size = new System.Drawing.Size(480, 160);
-			this.m_DataGridProgramStatus.TabIndex = 0;
+			this.m_DataGridProgramStatus.TabIndex = 1;
 			// 
 			// m_btnClose
 			// 
@@ -32,7 +32,9 @@ namespace ProgramStatusFormNamespace
 			this.m_btnClose.DialogResult = System.Windows.Forms.DialogResult.Cancel;
 			this.m_btnClose.Location = new System.Drawing.Point(413, 176);
 			this.m_btnClose.Name = "m_btnClose";
-			this.m_btnClose.TabIndex = 1;
+			// Close takes the focus first: Mono's grid fails to start editing when it gets the focus
+			// without rows.
+			this.m_btnClose.TabIndex = 0;
 			this.m_btnClose.Text = "&Close";
 			this.m_btnClose.Click += new System.EventHandler(this.OnClose);
 			// 
