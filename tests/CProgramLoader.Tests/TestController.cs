@@ -2,6 +2,9 @@ using System;
 using System.Runtime.InteropServices;
 using caltanor.communication.foundation;
 
+// The forms share one screen: a modal dialog in one test would disable the windows of another.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 /// <summary>
 /// The simulated controller's CCommInterface as the start makes it, over the type that discovery finds.
 /// </summary>
