@@ -5,7 +5,7 @@ using System.Runtime.InteropServices;
 
 internal partial class Module
 {
-	private static unsafe sbyte* m_pszEmpty = (sbyte*)Marshal.AllocHGlobal(4);
+	private static unsafe sbyte* m_pszEmpty = (sbyte*)Marshal.StringToHGlobalAnsi("");
 
 	public static unsafe CWinApp* AfxGetApp()
 	{
