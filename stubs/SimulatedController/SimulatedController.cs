@@ -1,8 +1,10 @@
 // Stand-in for the controller, a device that is not here: a communication component that keeps a table
-// of C programs (name, bytes written, state) and answers the program loader's requests from it. There
-// is no ladder program (ladder state 0) and no RAM or NVRAM use.
+// of C programs (name, bytes written, state) and answers the program loader's requests from it. The table
+// is kept in the file SimulatedController.programs beside this assembly, so it lasts from one start to the
+// next. There is no ladder program (ladder state 0) and no RAM or NVRAM use.
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
@@ -17,6 +19,7 @@ namespace SimulatedController
 		public const string LOCATION_PREFIX = "/FL/";
 		private const byte STATE_STOPPED = 1;
 		private const byte STATE_RUNNING = 2;
+		private const string PROGRAMS_FILE = "SimulatedController.programs";
 
 		private class CProgram
 		{
@@ -33,6 +36,43 @@ namespace SimulatedController
 		public SimulatedController()
 		{
 			m_Properties.SetXml("<PropertyList><Property><Name>Station</Name><Value>1</Value></Property></PropertyList>");
+			if (File.Exists(ProgramsPath()))
+			{
+				using (BinaryReader reader = new BinaryReader(File.OpenRead(ProgramsPath())))
+				{
+					for (int nCount = reader.ReadInt32(); nCount > 0; nCount--)
+					{
+						CProgram program = new CProgram();
+						program.m_strName = reader.ReadString();
+						program.m_nState = reader.ReadByte();
+						program.m_arrBytes.AddRange(reader.ReadBytes(reader.ReadInt32()));
+						m_arrPrograms.Add(program);
+					}
+				}
+			}
+		}
+
+		private static string ProgramsPath()
+		{
+			return Path.Combine(Path.GetDirectoryName(typeof(SimulatedController).Assembly.Location), PROGRAMS_FILE);
+		}
+
+		/// <summary>
+		/// Writes the program table to its file, after each request that changes it.
+		/// </summary>
+		private void SavePrograms()
+		{
+			using (BinaryWriter writer = new BinaryWriter(File.Create(ProgramsPath())))
+			{
+				writer.Write(m_arrPrograms.Count);
+				foreach (CProgram program in m_arrPrograms)
+				{
+					writer.Write(program.m_strName);
+					writer.Write(program.m_nState);
+					writer.Write(program.m_arrBytes.Count);
+					writer.Write(program.m_arrBytes.ToArray());
+				}
+			}
 		}
 
 		public bool Connected { get { return m_bConnected; } }
@@ -173,6 +213,7 @@ namespace SimulatedController
 				{
 					program.m_nState = STATE_STOPPED;
 				}
+				SavePrograms();
 			}
 			else if (bDone && command[0] == (byte)ModbusCommands.MBC_ProgramCode && command.Length > 1)
 			{
@@ -209,6 +250,7 @@ namespace SimulatedController
 					m_pLastNamed = new CProgram();
 					m_pLastNamed.m_strName = strName;
 					m_arrPrograms.Add(m_pLastNamed);
+					SavePrograms();
 					return true;
 				case ProgramCodeSubCommands.MPC_WriteSegmentToFile:
 					if (m_pLastNamed == null || command.Length < 6)
@@ -218,12 +260,14 @@ namespace SimulatedController
 						return false;
 					for (int i = 6; i < command.Length; i++)
 						m_pLastNamed.m_arrBytes.Add(command[i]);
+					SavePrograms();
 					return true;
 				case ProgramCodeSubCommands.MPC_SetCProgramState:
 					program = FindProgram(command, 3, false);
 					if (program == null || command.Length < 3 || (command[2] != STATE_STOPPED && command[2] != STATE_RUNNING))
 						return false;
 					program.m_nState = command[2];
+					SavePrograms();
 					return true;
 				case ProgramCodeSubCommands.MPC_DeleteCProgram:
 					program = FindProgram(command, 2, false);
@@ -232,6 +276,7 @@ namespace SimulatedController
 					m_arrPrograms.Remove(program);
 					if (program == m_pLastNamed)
 						m_pLastNamed = null;
+					SavePrograms();
 					return true;
 				case ProgramCodeSubCommands.MPC_GetProgramStatusInfo:
 					data.Add(0);

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Runtime.InteropServices;
 using caltanor.communication.foundation;
 
@@ -6,13 +7,17 @@ using caltanor.communication.foundation;
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// The simulated controller's CCommInterface as the start makes it, over the type that discovery finds.
+/// The simulated controller's CCommInterface as the start makes it, over the type that discovery finds,
+/// with no programs.
 /// </summary>
 unsafe static class TestController
 {
 	public static CCommInterface* Create()
 	{
-		return Program.CreateCommInterface(CaltanorDiscovery.GetAvailableComponentTypes(typeof(ICaltanorCommunication))[0]);
+		Type type = CaltanorDiscovery.GetAvailableComponentTypes(typeof(ICaltanorCommunication))[0];
+		// Each test starts from an empty controller.
+		File.Delete(Path.Combine(Path.GetDirectoryName(type.Assembly.Location), "SimulatedController.programs"));
+		return Program.CreateCommInterface(type);
 	}
 
 	public static CCommInterface* Connected()
