@@ -113,6 +113,8 @@ namespace caltanor.communication.foundation
             }
             catch (Exception)
             {
+                // An unreadable foundation config file reaches the caller.
+                throw;
             }
             
             return types;

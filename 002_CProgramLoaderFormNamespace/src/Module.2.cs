@@ -531,12 +531,12 @@ internal partial class Module {
     public static unsafe void bwq(CControllerIPAddressing* self) {
         *(int*)((nint)self + 4) = 4;
         *(int*)((nint)self + 200) = 0;
-        // Three 16-int tables sit back to back at +8, +72 and +136. The first and third start at
-        // 0, the middle at 255 per entry.
+        // Three 16-int tables sit back to back at +8, +72 and +136. All start at 0, then the
+        // middle one (the mask) gets 255 in its first three entries: 255.255.255.0.
         for (int index = 0; index < 16; index++) {
             *(int*)((nint)self + 8 + index * 4) = 0;
             *(int*)((nint)self + 136 + index * 4) = 0;
-            *(int*)((nint)self + 72 + index * 4) = 255;
+            *(int*)((nint)self + 72 + index * 4) = 0;
         }
         *(int*)((nint)self + 72) = 255;
         *(int*)((nint)self + 76) = 255;

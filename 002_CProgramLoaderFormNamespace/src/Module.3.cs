@@ -80,6 +80,7 @@ internal partial class Module
 		for (i = 0; i < nSize; i++) {
 			*bwj((CByteArray*)((byte*)@this + 4), i) = bwk((CByteArray*)((byte*)objData + 4), i);
 		}
+		*(int*)((byte*)@this + 24) = *(int*)((byte*)objData + 24);
 
 		CFriendlyIPList* result = @this;
 
@@ -666,7 +667,7 @@ internal partial class Module
 
 		for (i = 0; i < 128; i++) {
 			if (*(int*)((byte*)@this + 4 + i * 4) != 0) {
-				delete(*(int*)((byte*)@this + 4 + i * 4));
+				free((void*)(*(int*)((byte*)@this + 4 + i * 4)));
 			}
 		}
 	}

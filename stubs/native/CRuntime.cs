@@ -21,6 +21,9 @@ internal partial class Module
 	public static extern int malloc(uint size);
 
 	[DllImport("libc")]
+	public static extern unsafe void free(void* p);
+
+	[DllImport("libc")]
 	public static extern unsafe void* memset(void* dest, int c, uint count);
 
 	[DllImport("libc")]

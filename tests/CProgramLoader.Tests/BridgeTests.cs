@@ -123,6 +123,30 @@ public unsafe class ModuleRuleTests
 	}
 
 	[Fact]
+	public void ADefaultIPAddressingHasTheMask255_255_255_0()
+	{
+		int[] arrAddressing = new int[51];
+		fixed (int* pAddressing = arrAddressing)
+		{
+			Module.bwq((CControllerIPAddressing*)pAddressing);
+		}
+		Assert.Equal(new[] { 255, 255, 255, 0 }, new ArraySegment<int>(arrAddressing, 18, 4));
+	}
+
+	[Fact]
+	public void AnAssignedFriendlyIPListKeepsItsValidity()
+	{
+		int[] arrSource = new int[7];
+		int[] arrTarget = new int[7];
+		arrSource[6] = 1;
+		fixed (int* pSource = arrSource, pTarget = arrTarget)
+		{
+			Module.CFriendlyIPList__assign((CFriendlyIPList*)pTarget, (CFriendlyIPList*)pSource);
+			Assert.Equal(1, Module.CFriendlyIPList__IsListValid((CFriendlyIPList*)pTarget));
+		}
+	}
+
+	[Fact]
 	public void HexPairToByte()
 	{
 		Assert.Equal(0x3F, Module.HexPairToByte('3', 'F'));

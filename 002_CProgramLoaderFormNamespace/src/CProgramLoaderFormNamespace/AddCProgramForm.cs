@@ -163,8 +163,14 @@ namespace CProgramLoaderFormNamespace
 				// No resolver, so the reader never fetches external DTDs or entities.
 				reader.XmlResolver = null;
 				XmlDocument doc = new XmlDocument();
-				doc.Load(reader);
-				reader.Close();
+				try
+				{
+					doc.Load(reader);
+				}
+				finally
+				{
+					reader.Close();
+				}
 				System.Xml.XmlElement root;
 				root = doc.DocumentElement;
 				if(root==null)
