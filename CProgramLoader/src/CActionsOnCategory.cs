@@ -11,6 +11,6 @@ unsafe class CActionsOnCategory
 	/// </summary>
 	public static bool ConfigureComponent(CCommInterface* pInterface, IWin32Window pParent)
 	{
-		return Module.bvr(pInterface, pParent);
+		return Module.CCommInterface__OpenConfigurationDialog(pInterface, pParent);
 	}
 }

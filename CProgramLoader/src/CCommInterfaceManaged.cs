@@ -181,7 +181,7 @@ unsafe public partial class CCommInterfaceManaged
 		// arrives.
 		if(m_pParentShell!=null)
 		{
-			Module.bwa(m_pParentShell, 0, ea);
+			Module.CCommInterface__OnEvent(m_pParentShell, 0, ea);
 		}
 	}
 
@@ -191,7 +191,7 @@ unsafe public partial class CCommInterfaceManaged
 		EventArgs ea = (EventArgs)e;
 		if(m_pParentShell!=null)
 		{
-			Module.bwa(m_pParentShell, 1, ea);
+			Module.CCommInterface__OnEvent(m_pParentShell, 1, ea);
 		}
 	}
 }

@@ -36,7 +36,7 @@ unsafe class ComponentObject
 	/// </summary>
 	public override String ToString()
 	{
-		return Module.GetCommInterface((ai*)((nint)m_pCommInterface + 4)).GetDisplayName();
+		return Module.GetCommInterface((CommInterfaceHandle*)((nint)m_pCommInterface + 4)).GetDisplayName();
 	}
 }
 class ListOfComponents : ArrayList

@@ -2,15 +2,15 @@ internal partial class Module
 {
 	public static unsafe int CCommInterface__GetMaxPacketSize(CCommInterface* self)
 	{
-		if (bwf((ai*)((nint)self + 4)) == null)
+		if (CommInterfaceHandleTarget((CommInterfaceHandle*)((nint)self + 4)) == null)
 		{
 			return 0;
 		}
-		return GetCommInterface((ai*)((nint)self + 4)).GetMaxPayload();
+		return GetCommInterface((CommInterfaceHandle*)((nint)self + 4)).GetMaxPayload();
 	}
 
 	/// <summary>
-	/// One begin/poll/end exchange of function `command` through bvg. The answer frame is
+	/// One begin/poll/end exchange of function `command` through CCommInterface__SendCommandAndWait. The answer frame is
 	/// [function code][result][data]; its data comes back, or null when the exchange failed or the
 	/// controller refused (result not 0).
 	/// </summary>
@@ -21,7 +21,7 @@ internal partial class Module
 		int succeeded;
 		fixed (byte* pRequest = arrRequest, pResponse = arrResponse)
 		{
-			succeeded = bvg(self, command, pRequest, arrRequest.Length, pResponse, arrResponse.Length, &nActualSize, 0);
+			succeeded = CCommInterface__SendCommandAndWait(self, command, pRequest, arrRequest.Length, pResponse, arrResponse.Length, &nActualSize, 0);
 		}
 		if (succeeded == 0 || nActualSize < 2 || arrResponse[1] != 0)
 		{

@@ -36,7 +36,7 @@ internal partial class Module
 		*(int*)((byte*)@this + 24) = 0;
 		// A fresh list holds one zero byte but is marked not valid until SetList stores real data.
 		CByteArray__SetSize((CByteArray*)((byte*)@this + 4), 1, -1);
-		*(sbyte*)bwj((CByteArray*)((byte*)@this + 4), 0) = 0;
+		*(sbyte*)CByteArray__ElementAt((CByteArray*)((byte*)@this + 4), 0) = 0;
 	}
 
 	public static unsafe int CFriendlyIPList__IsListValid(CFriendlyIPList* @this)
@@ -50,11 +50,11 @@ internal partial class Module
 	{
 		int i;
 
-		int nSize = bwl(arrFriendlyIP);
+		int nSize = CUIntArray__GetSize(arrFriendlyIP);
 		// Each value is truncated to a signed byte, so only the low 8 bits of each entry are kept.
 		CByteArray__SetSize((CByteArray*)((byte*)@this + 4), nSize, -1);
 		for (i = 0; i < nSize; i++) {
-			*(sbyte*)bwj((CByteArray*)((byte*)@this + 4), i) = (sbyte)(*CUIntArray__ElementAt(arrFriendlyIP, i));
+			*(sbyte*)CByteArray__ElementAt((CByteArray*)((byte*)@this + 4), i) = (sbyte)(*CUIntArray__ElementAt(arrFriendlyIP, i));
 		}
 		*(int*)((byte*)@this + 24) = 1;
 	}
@@ -63,10 +63,10 @@ internal partial class Module
 	{
 		int i;
 
-		int nSize = bwg((CByteArray*)((byte*)@this + 4));
+		int nSize = CByteArray__GetSize((CByteArray*)((byte*)@this + 4));
 		CUIntArray__SetSize(arrFriendlyIP, nSize, -1);
 		for (i = 0; i < nSize; i++) {
-			*CUIntArray__ElementAt(arrFriendlyIP, i) = *bwj((CByteArray*)((byte*)@this + 4), i);
+			*CUIntArray__ElementAt(arrFriendlyIP, i) = *CByteArray__ElementAt((CByteArray*)((byte*)@this + 4), i);
 		}
 	}
 
@@ -75,10 +75,10 @@ internal partial class Module
 	{
 		int i;
 
-		int nSize = bwg((CByteArray*)((byte*)objData + 4));
+		int nSize = CByteArray__GetSize((CByteArray*)((byte*)objData + 4));
 		CByteArray__SetSize((CByteArray*)((byte*)@this + 4), nSize, -1);
 		for (i = 0; i < nSize; i++) {
-			*bwj((CByteArray*)((byte*)@this + 4), i) = bwk((CByteArray*)((byte*)objData + 4), i);
+			*CByteArray__ElementAt((CByteArray*)((byte*)@this + 4), i) = CByteArray__itemConst((CByteArray*)((byte*)objData + 4), i);
 		}
 		*(int*)((byte*)@this + 24) = *(int*)((byte*)objData + 24);
 
@@ -264,18 +264,18 @@ internal partial class Module
 		return result;
 	}
 
-	public static unsafe void CFTPConfig__GetFTPConfig(CFTPConfig* @this, ATL.h* sName, ATL.h* sPwd, int* eStatus)
+	public static unsafe void CFTPConfig__GetFTPConfig(CFTPConfig* @this, ATL.CStringT* sName, ATL.CStringT* sPwd, int* eStatus)
 	{
-		CString__assign(sName, (ATL.h*)((byte*)@this + 4));
-		CString__assign(sPwd, (ATL.h*)((byte*)@this + 8));
+		CString__assign(sName, (ATL.CStringT*)((byte*)@this + 4));
+		CString__assign(sPwd, (ATL.CStringT*)((byte*)@this + 8));
 		*eStatus = *(int*)((byte*)@this + 12);
 	}
 
     [System.Runtime.CompilerServices.SpecialName]
 	public static unsafe CFTPConfig* CFTPConfig__assign(CFTPConfig* @this, CFTPConfig* objData)
 	{
-		CString__assign((ATL.h*)((byte*)@this + 4), (ATL.h*)((byte*)objData + 4));
-		CString__assign((ATL.h*)((byte*)@this + 8), (ATL.h*)((byte*)objData + 8));
+		CString__assign((ATL.CStringT*)((byte*)@this + 4), (ATL.CStringT*)((byte*)objData + 4));
+		CString__assign((ATL.CStringT*)((byte*)@this + 8), (ATL.CStringT*)((byte*)objData + 8));
 		*(int*)((byte*)@this + 12) = *(int*)((byte*)objData + 12);
 
 		CFTPConfig* result = @this;
@@ -284,14 +284,14 @@ internal partial class Module
 	}
 
     [System.Runtime.CompilerServices.SpecialName]
-	public static unsafe ATL.h* CString__assign(ATL.h* @this, byte* pszSrc)
+	public static unsafe ATL.CStringT* CString__assign(ATL.CStringT* @this, byte* pszSrc)
 	{
-		ATL.h* result = StringAssign(@this, (sbyte*)pszSrc);
+		ATL.CStringT* result = StringAssign(@this, (sbyte*)pszSrc);
 
 		return result;
 	}
 
-	public static unsafe sbyte* CString__GetBuffer(ATL.w* @this)
+	public static unsafe sbyte* CString__GetBuffer(ATL.CSimpleStringT* @this)
 	{
 		ATL.CStringData* pData = CString__GetData(@this);
 		// A shared string buffer is forked first so that writes through the returned pointer do
@@ -315,16 +315,16 @@ internal partial class Module
 	{
 		CDialog__DoDataExchange((CWnd*)@this, pDX);
 		DDX_Radio(pDX, 1010, (int*)((byte*)@this + 116));
-		DDX_Text(pDX, 1008, (ATL.h*)((byte*)@this + 120));
+		DDX_Text(pDX, 1008, (ATL.CStringT*)((byte*)@this + 120));
 		// Both text fields are limited to 8 characters during validation.
-		DDV_MaxChars(pDX, (ATL.h*)((byte*)@this + 120), 8);
-		DDX_Text(pDX, 1009, (ATL.h*)((byte*)@this + 124));
-		DDV_MaxChars(pDX, (ATL.h*)((byte*)@this + 124), 8);
+		DDV_MaxChars(pDX, (ATL.CStringT*)((byte*)@this + 120), 8);
+		DDX_Text(pDX, 1009, (ATL.CStringT*)((byte*)@this + 124));
+		DDV_MaxChars(pDX, (ATL.CStringT*)((byte*)@this + 124), 8);
 	}
 
     [System.Runtime.CompilerServices.SpecialName]
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-	public static unsafe bool CString__equals(ATL.h* str1, sbyte* psz2)
+	public static unsafe bool CString__equals(ATL.CStringT* str1, sbyte* psz2)
 	{
 		byte result = (byte)(StringCompare(str1, psz2) == 0 ? 1 : 0);
 
@@ -333,9 +333,9 @@ internal partial class Module
 
     [System.Runtime.CompilerServices.SpecialName]
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-	public static unsafe bool CString__notEquals(ATL.h* str1, ATL.h* str2)
+	public static unsafe bool CString__notEquals(ATL.CStringT* str1, ATL.CStringT* str2)
 	{
-		byte result = (byte)(StringCompare(str1, CString__GetString((ATL.w*)str2)) != 0 ? 1 : 0);
+		byte result = (byte)(StringCompare(str1, CString__GetString((ATL.CSimpleStringT*)str2)) != 0 ? 1 : 0);
 
 		return result != 0;
 	}
@@ -345,19 +345,19 @@ internal partial class Module
 		CStringArray__SetSize(@this, 0, -1);
 	}
 
-	public static unsafe ATL.h* CStringArray__GetAt(CStringArray* @this, int nIndex)
+	public static unsafe ATL.CStringT* CStringArray__GetAt(CStringArray* @this, int nIndex)
 	{
 		// Out-of-range indices throw through the MFC invalid argument exception rather than
 		// reading past the array.
 		if (nIndex < 0 || nIndex >= *(int*)((byte*)@this + 8)) {
 			AfxThrowInvalidArgException();
 		}
-		ATL.h* result = (ATL.h*)(*(int*)((byte*)@this + 4) + nIndex * 4);
+		ATL.CStringT* result = (ATL.CStringT*)(*(int*)((byte*)@this + 4) + nIndex * 4);
 
 		return result;
 	}
 
-	public static unsafe int CStringArray__Add(CStringArray* @this, ATL.h* newElement)
+	public static unsafe int CStringArray__Add(CStringArray* @this, ATL.CStringT* newElement)
 	{
 		int nIndex = *(int*)((byte*)@this + 8);
 		CStringArray__SetAtGrow(@this, nIndex, newElement);
@@ -369,23 +369,23 @@ internal partial class Module
 	public static unsafe void CProgramStatusDlg__DoDataExchange(CProgramStatusDlg* @this, CDataExchange* pDX)
 	{
 		CDialog__DoDataExchange((CWnd*)@this, pDX);
-		DDX_Text(pDX, 1076, (ATL.h*)((byte*)@this + 112));
-		DDX_Text(pDX, 1075, (ATL.h*)((byte*)@this + 116));
+		DDX_Text(pDX, 1076, (ATL.CStringT*)((byte*)@this + 112));
+		DDX_Text(pDX, 1075, (ATL.CStringT*)((byte*)@this + 116));
 		// The dialog mode at offset 164 selects which extra fields are exchanged: mode 203 uses
 		// eight, mode 147 uses three, and any other mode only the first two.
 		if (*(int*)((byte*)@this + 164) == 203) {
-			DDX_Text(pDX, 1077, (ATL.h*)((byte*)@this + 120));
-			DDX_Text(pDX, 1078, (ATL.h*)((byte*)@this + 124));
-			DDX_Text(pDX, 1079, (ATL.h*)((byte*)@this + 128));
-			DDX_Text(pDX, 1080, (ATL.h*)((byte*)@this + 132));
-			DDX_Text(pDX, 1082, (ATL.h*)((byte*)@this + 136));
-			DDX_Text(pDX, 1081, (ATL.h*)((byte*)@this + 140));
-			DDX_Text(pDX, 1083, (ATL.h*)((byte*)@this + 144));
-			DDX_Text(pDX, 1084, (ATL.h*)((byte*)@this + 148));
+			DDX_Text(pDX, 1077, (ATL.CStringT*)((byte*)@this + 120));
+			DDX_Text(pDX, 1078, (ATL.CStringT*)((byte*)@this + 124));
+			DDX_Text(pDX, 1079, (ATL.CStringT*)((byte*)@this + 128));
+			DDX_Text(pDX, 1080, (ATL.CStringT*)((byte*)@this + 132));
+			DDX_Text(pDX, 1082, (ATL.CStringT*)((byte*)@this + 136));
+			DDX_Text(pDX, 1081, (ATL.CStringT*)((byte*)@this + 140));
+			DDX_Text(pDX, 1083, (ATL.CStringT*)((byte*)@this + 144));
+			DDX_Text(pDX, 1084, (ATL.CStringT*)((byte*)@this + 148));
 		} else if (*(int*)((byte*)@this + 164) == 147) {
-			DDX_Text(pDX, 1087, (ATL.h*)((byte*)@this + 152));
-			DDX_Text(pDX, 1086, (ATL.h*)((byte*)@this + 156));
-			DDX_Text(pDX, 1088, (ATL.h*)((byte*)@this + 160));
+			DDX_Text(pDX, 1087, (ATL.CStringT*)((byte*)@this + 152));
+			DDX_Text(pDX, 1086, (ATL.CStringT*)((byte*)@this + 156));
+			DDX_Text(pDX, 1088, (ATL.CStringT*)((byte*)@this + 160));
 		}
 	}
 
@@ -440,7 +440,7 @@ internal partial class Module
 
 	public static unsafe void CCommProgressDialog__SetCommInterface(CCommProgressDialog* @this, CCommInterfaceManaged pCaltanorComm)
 	{
-		bwe((ai*)((byte*)@this + 112), pCaltanorComm);
+		CommInterfaceHandleAssign((CommInterfaceHandle*)((byte*)@this + 112), pCaltanorComm);
 	}
 
 	public static unsafe void CCommProgressDialog__DestroyWindow(CCommProgressDialog* @this)
@@ -489,7 +489,7 @@ internal partial class Module
 		// WM_UPDATE_PROGRESS_TEXT is handled. The message is posted only when the flag at offset
 		// 122 is set.
 		EnterCriticalSection((_RTL_CRITICAL_SECTION*)((byte*)@this + 128));
-		StringAssign((ATL.h*)((byte*)@this + 124), szProgressText);
+		StringAssign((ATL.CStringT*)((byte*)@this + 124), szProgressText);
 		LeaveCriticalSection((_RTL_CRITICAL_SECTION*)((byte*)@this + 128));
 		if (*(byte*)((byte*)@this + 122) != 0) {
 			CProgramStatusDlg__PostMessage((CWnd*)@this, WM_UPDATE_PROGRESS_TEXT, 0, 0);
@@ -499,7 +499,7 @@ internal partial class Module
 	public static unsafe void CCommProgressDialog__SetProgressText(CCommProgressDialog* @this, int nResID)
 	{
 		EnterCriticalSection((_RTL_CRITICAL_SECTION*)((byte*)@this + 128));
-		CString__LoadString((ATL.h*)((byte*)@this + 124), (uint)nResID);
+		CString__LoadString((ATL.CStringT*)((byte*)@this + 124), (uint)nResID);
 		LeaveCriticalSection((_RTL_CRITICAL_SECTION*)((byte*)@this + 128));
 		if (*(byte*)((byte*)@this + 122) != 0) {
 			CProgramStatusDlg__PostMessage((CWnd*)@this, WM_UPDATE_PROGRESS_TEXT, 0, 0);
@@ -554,11 +554,11 @@ internal partial class Module
 		switch (*(int*)((byte*)@this + 116)) {
 		case 1: // AbortConnect
 			try {
-				GetCommInterface((ai*)((byte*)@this + 112)).AbortConnect();
+				GetCommInterface((CommInterfaceHandle*)((byte*)@this + 112)).AbortConnect();
 				// The loop spins until the async handler reports a callback status, pumping
 				// messages so the dialog stays responsive. An InvalidOperationException ends the
 				// wait silently.
-				while (GetCommInterface((ai*)((byte*)@this + 112)).GetAsyncCallbackStatus() == 0) {
+				while (GetCommInterface((CommInterfaceHandle*)((byte*)@this + 112)).GetAsyncCallbackStatus() == 0) {
 					CCommProgressDialog__PumpMessages(@this, 0);
 					Sleep(0);
 				}
@@ -571,11 +571,11 @@ internal partial class Module
 				// Any pending connect is aborted first, with its exceptions ignored, so that a
 				// failure there does not stop the send abort.
 				try {
-					GetCommInterface((ai*)((byte*)@this + 112)).AbortConnect();
+					GetCommInterface((CommInterfaceHandle*)((byte*)@this + 112)).AbortConnect();
 				} catch (System.Exception) {
 				}
-				GetCommInterface((ai*)((byte*)@this + 112)).AbortSendCommand();
-				while (GetCommInterface((ai*)((byte*)@this + 112)).GetAsyncCallbackStatus() == 0) {
+				GetCommInterface((CommInterfaceHandle*)((byte*)@this + 112)).AbortSendCommand();
+				while (GetCommInterface((CommInterfaceHandle*)((byte*)@this + 112)).GetAsyncCallbackStatus() == 0) {
 					CCommProgressDialog__PumpMessages(@this, 0);
 					Sleep(0);
 				}
@@ -585,8 +585,8 @@ internal partial class Module
 
 		case 3: // AbortSendResponse
 			try {
-				GetCommInterface((ai*)((byte*)@this + 112)).AbortSendResponse();
-				while (GetCommInterface((ai*)((byte*)@this + 112)).GetAsyncCallbackStatus() == 0) {
+				GetCommInterface((CommInterfaceHandle*)((byte*)@this + 112)).AbortSendResponse();
+				while (GetCommInterface((CommInterfaceHandle*)((byte*)@this + 112)).GetAsyncCallbackStatus() == 0) {
 					CCommProgressDialog__PumpMessages(@this, 0);
 					Sleep(0);
 				}

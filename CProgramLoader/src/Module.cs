@@ -6,7 +6,7 @@ internal unsafe partial class Module
     public static bool IosGood( std.ios_base* ios)
     {
         // Good only when no state bit at all is set.
-        byte good = (byte)( bkw( ios)== 0 ? 1 : 0);
+        byte good = (byte)( IosRdstate( ios)== 0 ? 1 : 0);
         return good!= 0;
     }
 
@@ -15,7 +15,7 @@ internal unsafe partial class Module
     {
         int failed;
         // Tests bits 2 and 4 of the stream state; either one being set counts as a failure.
-        if ( (bkw( ios)& 6) == 0)
+        if ( (IosRdstate( ios)& 6) == 0)
         {
             failed = 0;
         }
@@ -35,14 +35,14 @@ internal unsafe partial class Module
 
     public static std.locale* IosGetLoc( std.ios_base* ios, std.locale* locale)
     {
-        bjx( locale, *(int*)((nint)ios+ 36));
+        LocaleConstruct( locale, *(int*)((nint)ios+ 36));
         std.locale* result = locale;
         return result;
     }
 
     public static void SentryDestroy( std.dt.sentry* sentry)
     {
-        bqf( (std.dt._Sentry_base*)sentry);
+        SentryBaseDestroy( (std.dt._Sentry_base*)sentry);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -101,7 +101,7 @@ internal unsafe partial class Module
 
     public static void ControllerTypesDestroy( CONTROLLER_TYPES* types)
     {
-        azv( (ATL.h*)((nint)types+ 4));
+        CStringDestroy( (ATL.CStringT*)((nint)types+ 4));
     }
 
     public static int IsControllerTypeGroupA( int tc)
@@ -134,31 +134,31 @@ internal unsafe partial class Module
         {
             try
             {
-                TypeListHandleAssign( (el*)((nint)app+ 164),  new System.Collections.ArrayList());
+                TypeListHandleAssign( (TypeListHandle*)((nint)app+ 164),  new System.Collections.ArrayList());
                 System.Type[] types = caltanor.communication.foundation.CaltanorDiscovery.GetAvailableComponentTypes(typeof(caltanor.communication.foundation.ICaltanorTeleBUS));
                 int count = types.Length;
                 for (int index = 0; index < count; index++)
                 {
-                    TypeListHandleValue( (el*)((nint)app+ 164)).Add (types[index]);
+                    TypeListHandleValue( (TypeListHandle*)((nint)app+ 164)).Add (types[index]);
                 }
             }
             catch (System.Exception exception)
             {
-                // Any discovery exception is handed to blt rather than propagated to the caller.
-                blt( app,  exception, 0);
+                // Any discovery exception is handed to CIntercomApp__ReportException rather than propagated to the caller.
+                CIntercomApp__ReportException( app,  exception, 0);
             }
         }
     }
 
     public static _LockControllerData* LockControllerDataConstruct( _LockControllerData* data)
     {
-        azu( (ATL.h*)((nint)data+ 4));
+        CStringConstruct( (ATL.CStringT*)((nint)data+ 4));
         return data;
     }
 
     public static void LockControllerDataDestroy( _LockControllerData* data)
     {
-        azv( (ATL.h*)((nint)data+ 4));
+        CStringDestroy( (ATL.CStringT*)((nint)data+ 4));
     }
 
     /// <summary>
@@ -167,7 +167,7 @@ internal unsafe partial class Module
     /// </summary>
     public static void* DnpDataDelete( DNPData* data,  uint flags)
     {
-        beg( data);
+        DnpDataDestroy( data);
         if ((flags& 1u) != 0u)
         {
             delete( data);
@@ -182,15 +182,15 @@ internal unsafe partial class Module
     /// </summary>
     public static void LoadProjectSettings( ProjectData* project)
     {
-        int value = (int)GetPrivateProfileIntA(aic, aiq, 0, CString__GetString( (ATL.w*)((nint)project+ 8)));
+        int value = (int)GetPrivateProfileIntA(aic, aiq, 0, CString__GetString( (ATL.CSimpleStringT*)((nint)project+ 8)));
         if (value == 0)
         {
-            int legacyValue = (int)GetPrivateProfileIntA(aje, aie, 0, CString__GetString( (ATL.w*)((nint)project+ 8)));
+            int legacyValue = (int)GetPrivateProfileIntA(aje, aie, 0, CString__GetString( (ATL.CSimpleStringT*)((nint)project+ 8)));
             if (legacyValue == 0)
             {
                 // Rereads the main key with a default of 14. This gives 14 when the key is absent,
                 // but still 0 if the key is present and set to 0.
-                value = (int)GetPrivateProfileIntA(aic, aiq, 14, CString__GetString( (ATL.w*)((nint)project+ 8)));
+                value = (int)GetPrivateProfileIntA(aic, aiq, 14, CString__GetString( (ATL.CSimpleStringT*)((nint)project+ 8)));
             }
             else
             {
@@ -211,7 +211,7 @@ internal unsafe partial class Module
             }
         }
         *(int*)((nint)project+ 40) = value;
-        short count = (short)GetPrivateProfileIntA(aje, ajb, 1, CString__GetString( (ATL.w*)((nint)project+ 8)));
+        short count = (short)GetPrivateProfileIntA(aje, ajb, 1, CString__GetString( (ATL.CSimpleStringT*)((nint)project+ 8)));
         // Valid counts are 1 through 4; anything else, including a missing key's default path
         // producing a bad value, is stored as 1.
         if (count >= 1 && count <= 4)
@@ -233,26 +233,26 @@ internal unsafe partial class Module
     public static int HasComponents( ProjectData* project)
     {
         // Throws a NullReferenceException if no list has been assigned to the handle.
-        bool hasAny = ((int)ComponentListHandleValue( (ek*)((nint)project+ 228)).Count) > 0;
+        bool hasAny = ((int)ComponentListHandleValue( (ComponentListHandle*)((nint)project+ 228)).Count) > 0;
         return hasAny ? 1 : 0;
     }
 
-    public static ATL.h* CopyProjectString( ProjectData* pProjectData,  ATL.h* target)
+    public static ATL.CStringT* CopyProjectString( ProjectData* pProjectData,  ATL.CStringT* target)
     {
-        azu( target,  (ATL.h*)((nint)pProjectData+ 300));
-        ATL.h* result = target;
+        CStringConstruct( target,  (ATL.CStringT*)((nint)pProjectData+ 300));
+        ATL.CStringT* result = target;
         return result;
     }
 
     public static uint QueryThreadProc( void* pQueryThread)
     {
-        uint result = bmy( (ProjectData*)pQueryThread);
+        uint result = ProjectDataQuery( (ProjectData*)pQueryThread);
         return result;
     }
 
     public static void* DnpInterface2Delete( CDNPInterface2* dnpInterface,  uint flags)
     {
-        cgj( dnpInterface);
+        DnpInterface2Destroy( dnpInterface);
         if ((flags& 1u) != 0u)
         {
             delete( dnpInterface);
@@ -505,7 +505,7 @@ internal unsafe partial class Module
 
     public static void* ProjectDataDelete( ProjectData* project,  uint flags)
     {
-        bly( project);
+        ProjectDataDestroy( project);
         if ((flags& 1u) != 0u)
         {
             delete( project);
@@ -538,17 +538,17 @@ internal unsafe partial class Module
 
     public static void DebuggerDataDestroy( DebuggerData* data)
     {
-        azv( (ATL.h*)((nint)data+ 4));
+        CStringDestroy( (ATL.CStringT*)((nint)data+ 4));
     }
 
     public static void RTClockAsynCtlDestroy( RTClockAsynCtl* control)
     {
-        azv( (ATL.h*)((nint)control+ 4));
+        CStringDestroy( (ATL.CStringT*)((nint)control+ 4));
     }
 
     public static DebuggerData* DebuggerDataConstruct( DebuggerData* data)
     {
-        azu( (ATL.h*)((nint)data+ 4));
+        CStringConstruct( (ATL.CStringT*)((nint)data+ 4));
         return data;
     }
 
@@ -574,7 +574,7 @@ internal unsafe partial class Module
     public static _LockControllerData* LockControllerDataConstruct( _LockControllerData* data,  _LockControllerData* source)
     {
         *(int*)data = *(int*)source;
-        azu( (ATL.h*)((nint)data+ 4),  (ATL.h*)((nint)source+ 4));
+        CStringConstruct( (ATL.CStringT*)((nint)data+ 4),  (ATL.CStringT*)((nint)source+ 4));
         return data;
     }
 
@@ -585,7 +585,7 @@ internal unsafe partial class Module
     public static _LockControllerData* LockControllerDataAssign( _LockControllerData* data,  _LockControllerData* source)
     {
         *(int*)data = *(int*)source;
-        CString__assign( (ATL.h*)((nint)data+ 4),  (ATL.h*)((nint)source+ 4));
+        CString__assign( (ATL.CStringT*)((nint)data+ 4),  (ATL.CStringT*)((nint)source+ 4));
         _LockControllerData* result = data;
         return result;
     }
@@ -641,8 +641,8 @@ internal unsafe partial class Module
 
     public static void FileStreamVbaseDestroy( std.ei* stream)
     {
-        bqw( (std.ei*)((nint)stream+ 100));
-        bpx( (std.eq*)((nint)stream+ 100));
+        FileStreamDestroy( (std.ei*)((nint)stream+ 100));
+        IosDestroy( (std.basic_ios*)((nint)stream+ 100));
     }
 
     /// <summary>
@@ -651,12 +651,12 @@ internal unsafe partial class Module
     /// </summary>
     public static int FindDictionaryOutOfRange( CPtrArray* ppDictionaryArray)
     {
-        int upperBound = bbg( ppDictionaryArray);
+        int upperBound = CPtrArray__GetUpperBound( ppDictionaryArray);
         int found = -1;
         // An upper bound of -1, as for an empty array, skips the loop and gives -1.
         for (int index = 0; index <= upperBound; index++)
         {
-            _DictionaryInfoData* info = (_DictionaryInfoData*)bbi( ppDictionaryArray,  index);
+            _DictionaryInfoData* info = (_DictionaryInfoData*)CPtrArray__GetAt( ppDictionaryArray,  index);
             // The unsigned cast means a negative stored start also counts as out of range.
             if ((uint)(*(int*)((nint)info+ 128)) >= 65535u)
             {
@@ -673,17 +673,17 @@ internal unsafe partial class Module
     /// </summary>
     public static int MarkOverlappingDictionaries( CPtrArray* ppDictionaryArray)
     {
-        int last = bbg( ppDictionaryArray);
+        int last = CPtrArray__GetUpperBound( ppDictionaryArray);
         int overlap = 0;
         // Each pair is compared exactly once, because the outer index walks down from the last
         // entry and the inner loop only visits lower indices. An array with zero or one entry
         // never enters the loop and returns 0.
         while (last > 0)
         {
-            _DictionaryInfoData* current = (_DictionaryInfoData*)bbi( ppDictionaryArray,  last);
+            _DictionaryInfoData* current = (_DictionaryInfoData*)CPtrArray__GetAt( ppDictionaryArray,  last);
             for (int index = 0; index < last; index++)
             {
-                _DictionaryInfoData* other = (_DictionaryInfoData*)bbi( ppDictionaryArray,  index);
+                _DictionaryInfoData* other = (_DictionaryInfoData*)CPtrArray__GetAt( ppDictionaryArray,  index);
                 uint currentStart = (uint)(*(int*)((nint)current+ 128));
                 uint currentEnd = (uint)(*(int*)((nint)current+ 136));
                 uint otherStart = (uint)(*(int*)((nint)other+ 128));
@@ -705,7 +705,7 @@ internal unsafe partial class Module
 
     public static void* IPConfigIntDelete( CIPConfigInt* config,  uint flags)
     {
-        cgx( config);
+        IPConfigIntDestroy( config);
         if ((flags& 1u) != 0u)
         {
             delete( config);
@@ -716,7 +716,7 @@ internal unsafe partial class Module
 
     public static RTClockAsynCtl* RTClockAsynCtlConstruct( RTClockAsynCtl* control)
     {
-        azu( (ATL.h*)((nint)control+ 4));
+        CStringConstruct( (ATL.CStringT*)((nint)control+ 4));
         return control;
     }
 
@@ -759,69 +759,69 @@ internal unsafe partial class Module
         return result;
     }
 
-    public static ATL.h* StringAssign( ATL.h* target,  ATL.w* str)
+    public static ATL.CStringT* StringAssign( ATL.CStringT* target,  ATL.CSimpleStringT* str)
     {
-        SimpleStringAssign( (ATL.w*)target,  str);
-        ATL.h* result = target;
+        SimpleStringAssign( (ATL.CSimpleStringT*)target,  str);
+        ATL.CStringT* result = target;
         return result;
     }
 
-    public static ATL.h* StringAssign( ATL.h* target,  sbyte* pszSrc)
+    public static ATL.CStringT* StringAssign( ATL.CStringT* target,  sbyte* pszSrc)
     {
-        SimpleStringAssign( (ATL.w*)target,  pszSrc);
-        ATL.h* result = target;
+        SimpleStringAssign( (ATL.CSimpleStringT*)target,  pszSrc);
+        ATL.CStringT* result = target;
         return result;
     }
 
-    public static ATL.h* StringAssign( ATL.h* target,  sbyte ch)
+    public static ATL.CStringT* StringAssign( ATL.CStringT* target,  sbyte ch)
     {
-        SimpleStringAssign( (ATL.w*)target,  ch);
-        ATL.h* result = target;
+        SimpleStringAssign( (ATL.CSimpleStringT*)target,  ch);
+        ATL.CStringT* result = target;
         return result;
     }
 
-    public static int StringCompare( ATL.h* str,  sbyte* psz)
+    public static int StringCompare( ATL.CStringT* str,  sbyte* psz)
     {
-        int result = MbStringCompare( CString__GetString( (ATL.w*)str),  psz);
+        int result = MbStringCompare( CString__GetString( (ATL.CSimpleStringT*)str),  psz);
         return result;
     }
 
-    public static int StringCompareNoCase( ATL.h* str,  sbyte* psz)
+    public static int StringCompareNoCase( ATL.CStringT* str,  sbyte* psz)
     {
-        int result = MbStringCompareNoCase( CString__GetString( (ATL.w*)str),  psz);
+        int result = MbStringCompareNoCase( CString__GetString( (ATL.CSimpleStringT*)str),  psz);
         return result;
     }
 
-    public static ATL.h* StringMakeUpper( ATL.h* str)
+    public static ATL.CStringT* StringMakeUpper( ATL.CStringT* str)
     {
         // The length is taken before the buffer is obtained, and the same length is released
         // afterwards, because uppercasing in place does not change it.
-        int length = bab( (ATL.w*)str);
-        sbyte* buffer=baa( (ATL.w*)str,  length);
+        int length = SimpleStringGetLength( (ATL.CSimpleStringT*)str);
+        sbyte* buffer=SimpleStringGetBuffer( (ATL.CSimpleStringT*)str,  length);
         MbStringUpper( buffer);
-        bal( (ATL.w*)str,  length);
-        ATL.h* result = str;
+        SimpleStringReleaseBufferSetLength( (ATL.CSimpleStringT*)str,  length);
+        ATL.CStringT* result = str;
         return result;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    public static bool StringEquals(  ATL.h* str1,  ATL.h* str2)
+    public static bool StringEquals(  ATL.CStringT* str1,  ATL.CStringT* str2)
     {
-        byte equal = (byte)(StringCompare( str1,  CString__GetString( (ATL.w*)str2)) == 0 ? 1 : 0);
+        byte equal = (byte)(StringCompare( str1,  CString__GetString( (ATL.CSimpleStringT*)str2)) == 0 ? 1 : 0);
         return equal!= 0;
     }
 
-    public static void StringReleaseBuffer( ATL.w* str,  int nNewLength)
+    public static void StringReleaseBuffer( ATL.CSimpleStringT* str,  int nNewLength)
     {
         // -1 means the new length is computed from the buffer contents instead of being given.
         if (nNewLength == -1)
         {
-            nNewLength= bam( *(int*)str);
+            nNewLength= StringLength( *(int*)str);
         }
-        bap( str,  nNewLength);
+        SimpleStringSetLength( str,  nNewLength);
     }
 
-    public static CCommInterfaceManaged GetCommInterface( ai* handleHolder)
+    public static CCommInterfaceManaged GetCommInterface( CommInterfaceHandle* handleHolder)
     {
         // The holder stores a GCHandle as an int. That handle must still be allocated when this
         // runs.
@@ -835,7 +835,7 @@ internal unsafe partial class Module
     /// Stores a normal GCHandle with no target, as an int, in the holder. ComponentListHandleAssign
     /// must set the list before ComponentListHandleValue is used, or that call returns null.
     /// </summary>
-    public static ek* ComponentListHandleConstruct( ek* handleHolder)
+    public static ComponentListHandle* ComponentListHandleConstruct( ComponentListHandle* handleHolder)
     {
         System.Runtime.InteropServices.GCHandle handle = System.Runtime.InteropServices.GCHandle.Alloc( null);
         System.IntPtr pointer = (System.IntPtr)handle;
@@ -846,7 +846,7 @@ internal unsafe partial class Module
     /// <summary>
     /// Frees the handle and zeroes the holder. Any later use of the holder is invalid.
     /// </summary>
-    public static void ComponentListHandleDestroy( ek* handleHolder)
+    public static void ComponentListHandleDestroy( ComponentListHandle* handleHolder)
     {
         System.IntPtr pointer = new System.IntPtr( *(int*)handleHolder);
         System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)pointer;
@@ -854,16 +854,16 @@ internal unsafe partial class Module
         *(int*)handleHolder = 0;
     }
 
-    public static ek* ComponentListHandleAssign( ek* handleHolder,  ListOfComponents  components)
+    public static ComponentListHandle* ComponentListHandleAssign( ComponentListHandle* handleHolder,  ListOfComponents  components)
     {
         System.IntPtr pointer = new System.IntPtr( *(int*)handleHolder);
         System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)pointer;
         handle.Target = (object)components;
-        ek* result = handleHolder;
+        ComponentListHandle* result = handleHolder;
         return result;
     }
 
-    public static ListOfComponents ComponentListHandleTarget( ek* handleHolder)
+    public static ListOfComponents ComponentListHandleTarget( ComponentListHandle* handleHolder)
     {
         System.IntPtr pointer = new System.IntPtr( *(int*)handleHolder);
         System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)pointer;
@@ -871,7 +871,7 @@ internal unsafe partial class Module
         return (ListOfComponents)target;
     }
 
-    public static ListOfComponents ComponentListHandleValue( ek* handleHolder)
+    public static ListOfComponents ComponentListHandleValue( ComponentListHandle* handleHolder)
     {
         System.IntPtr pointer = new System.IntPtr( *(int*)handleHolder);
         System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)pointer;
@@ -879,7 +879,7 @@ internal unsafe partial class Module
         return (ListOfComponents)target;
     }
 
-    public static el* TypeListHandleConstruct( el* handleHolder)
+    public static TypeListHandle* TypeListHandleConstruct( TypeListHandle* handleHolder)
     {
         System.Runtime.InteropServices.GCHandle handle = System.Runtime.InteropServices.GCHandle.Alloc( null);
         System.IntPtr pointer = (System.IntPtr)handle;
@@ -887,7 +887,7 @@ internal unsafe partial class Module
         return handleHolder;
     }
 
-    public static void TypeListHandleDestroy( el* handleHolder)
+    public static void TypeListHandleDestroy( TypeListHandle* handleHolder)
     {
         System.IntPtr pointer = new System.IntPtr( *(int*)handleHolder);
         System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)pointer;
@@ -895,16 +895,16 @@ internal unsafe partial class Module
         *(int*)handleHolder = 0;
     }
 
-    public static el* TypeListHandleAssign( el* handleHolder,  System.Collections.ArrayList  list)
+    public static TypeListHandle* TypeListHandleAssign( TypeListHandle* handleHolder,  System.Collections.ArrayList  list)
     {
         System.IntPtr pointer = new System.IntPtr( *(int*)handleHolder);
         System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)pointer;
         handle.Target = (object)list;
-        el* result = handleHolder;
+        TypeListHandle* result = handleHolder;
         return result;
     }
 
-    public static System.Collections.ArrayList TypeListHandleValue( el* handleHolder)
+    public static System.Collections.ArrayList TypeListHandleValue( TypeListHandle* handleHolder)
     {
         System.IntPtr pointer = new System.IntPtr( *(int*)handleHolder);
         System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)pointer;
@@ -912,30 +912,30 @@ internal unsafe partial class Module
         return (System.Collections.ArrayList)target;
     }
 
-    public static void StdStringDestroy( std.dl* str)
+    public static void StdStringDestroy( std.basic_string* str)
     {
-        bsb( str,  true, 0);
+        StdStringTidy( str,  true, 0);
     }
 
-    public static uint StdStringSize( std.dl* str)
+    public static uint StdStringSize( std.basic_string* str)
     {
         int size = *(int*)((nint)str+ 20);
         return (uint)size;
     }
 
-    public static void IosSetState( std.eq* ios,  int _State,  [MarshalAs(UnmanagedType.U1)] bool _Except)
+    public static void IosSetState( std.basic_ios* ios,  int _State,  [MarshalAs(UnmanagedType.U1)] bool _Except)
     {
         // A zero state is a no-op, so no exception can be raised for it.
         if (_State != 0)
         {
-            bsf( ios,  (bkw( (std.ios_base*)ios)| _State), _Except);
+            IosClear( ios,  (IosRdstate( (std.ios_base*)ios)| _State), _Except);
         }
     }
 
-    public static std.er* IosRdbuf( std.eq* ios)
+    public static std.basic_streambuf* IosRdbuf( std.basic_ios* ios)
     {
         int buffer = *(int*)((nint)ios+ 40);
-        return (std.er*)buffer;
+        return (std.basic_streambuf*)buffer;
     }
 
     public static int StreamCount( std.dt* stream)
@@ -953,73 +953,73 @@ internal unsafe partial class Module
 
     /// <summary>
     /// The base stream buffer has no storage, so overflow, pbackfail and underflow all report the
-    /// value from bjo.
+    /// value from TraitsEof.
     /// </summary>
-    public static int StreambufOverflow( std.er* buffer,  int __unnamed000)
+    public static int StreambufOverflow( std.basic_streambuf* buffer,  int __unnamed000)
     {
-        int result = bjo();
+        int result = TraitsEof();
         return result;
     }
 
-    public static int StreambufPbackfail( std.er* buffer,  int __unnamed000)
+    public static int StreambufPbackfail( std.basic_streambuf* buffer,  int __unnamed000)
     {
-        int result = bjo();
+        int result = TraitsEof();
         return result;
     }
 
-    public static int StreambufShowmanyc( std.er* buffer)
+    public static int StreambufShowmanyc( std.basic_streambuf* buffer)
     {
         int result = 0;
         return result;
     }
 
-    public static int StreambufUnderflow( std.er* buffer)
+    public static int StreambufUnderflow( std.basic_streambuf* buffer)
     {
-        int result = bjo();
+        int result = TraitsEof();
         return result;
     }
 
-    public static std.ep* StreambufSeekoff( std.er* buffer,  std.ep* position,  int __unnamed000,  int __unnamed001,  int __unnamed002)
+    public static std.fpos* StreambufSeekoff( std.basic_streambuf* buffer,  std.fpos* position,  int __unnamed000,  int __unnamed001,  int __unnamed002)
     {
         // Seeking is unsupported; both seek methods return the bad-offset position.
-        btf( position,  _BADOFF);
-        std.ep* result = position;
+        FposConstruct( position,  _BADOFF);
+        std.fpos* result = position;
         return result;
     }
 
-    public static std.ep* StreambufSeekpos( std.er* buffer,  std.ep* position,  std.ep  __unnamed000,  int __unnamed001)
+    public static std.fpos* StreambufSeekpos( std.basic_streambuf* buffer,  std.fpos* position,  std.fpos  __unnamed000,  int __unnamed001)
     {
-        btf( position,  _BADOFF);
-        std.ep* result = position;
+        FposConstruct( position,  _BADOFF);
+        std.fpos* result = position;
         return result;
     }
 
-    public static std.er* StreambufSetbuf( std.er* buffer,  sbyte* __unnamed000,  int __unnamed001)
+    public static std.basic_streambuf* StreambufSetbuf( std.basic_streambuf* buffer,  sbyte* __unnamed000,  int __unnamed001)
     {
-        std.er* result = buffer;
+        std.basic_streambuf* result = buffer;
         return result;
     }
 
-    public static int StreambufSync( std.er* buffer)
+    public static int StreambufSync( std.basic_streambuf* buffer)
     {
         int result = 0;
         return result;
     }
 
-    public static void StreambufImbue( std.er* buffer,  std.locale* __unnamed000)
+    public static void StreambufImbue( std.basic_streambuf* buffer,  std.locale* __unnamed000)
     {
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     public static bool FileStreamIsOpen( std.ei* stream)
     {
-        bool isOpen = bta( (std.es*)((nint)stream+ 8));
+        bool isOpen = FilebufIsOpen( (std.basic_filebuf*)((nint)stream+ 8));
         return isOpen;
     }
 
-    public static std.er* FilebufSetbuf( std.es* fileBuffer,  sbyte* _Buffer,  int _Count)
+    public static std.basic_streambuf* FilebufSetbuf( std.basic_filebuf* fileBuffer,  sbyte* _Buffer,  int _Count)
     {
-        std.es* result = null;
+        std.basic_filebuf* result = null;
         if ( (int)(*(int*)((nint)fileBuffer + 88)) != 0)
         {
             int mode;
@@ -1039,17 +1039,17 @@ internal unsafe partial class Module
                 result = fileBuffer;
             }
         }
-        return (std.er*)result;
+        return (std.basic_streambuf*)result;
     }
 
-    public static void FilebufImbue( std.es* fileBuffer,  std.locale* _Loc)
+    public static void FilebufImbue( std.basic_filebuf* fileBuffer,  std.locale* _Loc)
     {
-        bte( fileBuffer,  bup( _Loc));
+        FilebufInitcvt( fileBuffer,  UseFacetCodecvt( _Loc));
     }
 
     public static void* LocaleDelete( std.locale* locale,  uint flags)
     {
-        bjy( locale);
+        LocaleDestroy( locale);
         if ((flags& 1u) != 0u)
         {
             delete( locale);
@@ -1058,41 +1058,41 @@ internal unsafe partial class Module
         return result;
     }
 
-    public static void* StdStringDelete( std.dl* str,  uint flags)
+    public static void* StdStringDelete( std.basic_string* str,  uint flags)
     {
         StdStringDestroy( str);
         if ((flags& 1u) != 0u)
         {
             delete( str);
         }
-        std.dl* result = str;
+        std.basic_string* result = str;
         return result;
     }
 
     public static void StreamVbaseDestroy( std.dt* stream)
     {
-        bqa( (std.dt*)((nint)stream+ 8));
-        bpx( (std.eq*)((nint)stream+ 8));
+        StreamDestroy( (std.dt*)((nint)stream+ 8));
+        IosDestroy( (std.basic_ios*)((nint)stream+ 8));
     }
 
-    public static ATL.w* SimpleStringAssign( ATL.w* target,  ATL.w* strSrc)
+    public static ATL.CSimpleStringT* SimpleStringAssign( ATL.CSimpleStringT* target,  ATL.CSimpleStringT* strSrc)
     {
-        bts( target, strSrc);
-        ATL.w* result = target;
+        SimpleStringAppend( target, strSrc);
+        ATL.CSimpleStringT* result = target;
         return result;
     }
 
-    public static ATL.w* SimpleStringAssign( ATL.w* target,  sbyte* pszSrc)
+    public static ATL.CSimpleStringT* SimpleStringAssign( ATL.CSimpleStringT* target,  sbyte* pszSrc)
     {
-        bts( target, pszSrc);
-        ATL.w* result = target;
+        SimpleStringAppend( target, pszSrc);
+        ATL.CSimpleStringT* result = target;
         return result;
     }
 
-    public static ATL.w* SimpleStringAssign( ATL.w* target,  sbyte ch)
+    public static ATL.CSimpleStringT* SimpleStringAssign( ATL.CSimpleStringT* target,  sbyte ch)
     {
-        btt( target, ch);
-        ATL.w* result = target;
+        SimpleStringAppendChar( target, ch);
+        ATL.CSimpleStringT* result = target;
         return result;
     }
 
@@ -1114,26 +1114,26 @@ internal unsafe partial class Module
         return (sbyte*)result;
     }
 
-    public static std.dl* StdStringAppend( std.dl* str,  uint _Count,  sbyte _Ch)
+    public static std.basic_string* StdStringAppend( std.basic_string* str,  uint _Count,  sbyte _Ch)
     {
-        // The size check against ajn runs before growing, so an append that would exceed the limit
-        // goes to chd first.
-        if ((uint)(ajn - *(int*)((nint)str+ 20)) <= _Count)
+        // The size check against npos runs before growing, so an append that would exceed the limit
+        // goes to StringXlen first.
+        if ((uint)(npos - *(int*)((nint)str+ 20)) <= _Count)
         {
-            chd( (std._String_base*)str);
+            StringXlen( (std._String_base*)str);
         }
         // Appending zero characters changes nothing.
         if (0u < _Count)
         {
             uint newSize = (uint)((*(int*)((nint)str+ 20)))+ _Count;
-            if (btv( str,  newSize, false))
+            if (StdStringGrow( str,  newSize, false))
             {
                 // Fills _Count copies of _Ch after the current end, then records the new size.
-                bji( (sbyte*)((nint)cif( str)+ (*(int*)((nint)str+ 20))), _Count, _Ch);
-                btu( str,  newSize);
+                TraitsAssign( (sbyte*)((nint)StdStringPointer( str)+ (*(int*)((nint)str+ 20))), _Count, _Ch);
+                StdStringEos( str,  newSize);
             }
         }
-        std.dl* result = str;
+        std.basic_string* result = str;
         return result;
     }
 }

@@ -21,7 +21,7 @@ unsafe class Program
 			return 1;
 		}
 		CCommInterface* pCommunication = GetSelectedInterface(lstComponents);
-		Module.bvc(pCommunication);
+		Module.CCommInterface__Connect(pCommunication);
 		int nControllerType = args.Length > 1 ? int.Parse(args[1]) : 0;
 		if (args.Length > 0 && args[0] == "status")
 		{
@@ -68,8 +68,8 @@ unsafe class Program
 		{
 			*(int*)((nint)pInterface + i) = 0;
 		}
-		Module.bwc((ai*)((nint)pInterface + 4), null);
-		Module.bva(pInterface, type);
+		Module.CommInterfaceHandleConstruct((CommInterfaceHandle*)((nint)pInterface + 4), null);
+		Module.CCommInterface__SetComponentType(pInterface, type);
 		return pInterface;
 	}
 

@@ -65,112 +65,112 @@ internal partial class Module
 	// The C++ library.
 	public static int _BADOFF = -1;
 	public static long _Fpz = 0;
-	public static uint ajn = uint.MaxValue;
-	public static int ajx = 0;
+	public static uint npos = uint.MaxValue;
+	public static int _Stz = 0;
 	public static int aig = -1;
 
-	public static unsafe int bkw(std.ios_base* ios)
+	public static unsafe int IosRdstate(std.ios_base* ios)
 	{
 		return 0;
 	}
 
-	public static unsafe void bjx(std.locale* locale, int ptr)
+	public static unsafe void LocaleConstruct(std.locale* locale, int ptr)
 	{
 	}
 
-	public static unsafe void bjy(std.locale* locale)
+	public static unsafe void LocaleDestroy(std.locale* locale)
 	{
 	}
 
-	public static unsafe void bqf(std.dt._Sentry_base* sentry)
+	public static unsafe void SentryBaseDestroy(std.dt._Sentry_base* sentry)
 	{
 	}
 
-	public static unsafe void bpx(std.eq* ios)
+	public static unsafe void IosDestroy(std.basic_ios* ios)
 	{
 	}
 
-	public static unsafe void bqa(std.dt* stream)
+	public static unsafe void StreamDestroy(std.dt* stream)
 	{
 	}
 
-	public static unsafe void bqw(std.ei* stream)
+	public static unsafe void FileStreamDestroy(std.ei* stream)
 	{
 	}
 
-	public static unsafe sbyte bsg(std.eq* ios, int ch)
+	public static unsafe sbyte IosWiden(std.basic_ios* ios, int ch)
 	{
 		return (sbyte)ch;
 	}
 
-	public static unsafe void bst(std.er* buffer, int first, int next, int last)
+	public static unsafe void StreambufSetg(std.basic_streambuf* buffer, int first, int next, int last)
 	{
 	}
 
-	public static unsafe void buj(std.er* buffer, int first, int last)
+	public static unsafe void StreambufSetp(std.basic_streambuf* buffer, int first, int last)
 	{
 	}
 
-	public static unsafe void bte(std.es* fileBuffer, std.eu* cvt)
+	public static unsafe void FilebufInitcvt(std.basic_filebuf* fileBuffer, std.codecvt* cvt)
 	{
 	}
 
-	public static unsafe std.eu* bup(std.locale* locale)
+	public static unsafe std.codecvt* UseFacetCodecvt(std.locale* locale)
 	{
 		return null;
 	}
 
-	public static unsafe void btu(std.dl* str, uint newSize)
+	public static unsafe void StdStringEos(std.basic_string* str, uint newSize)
 	{
 	}
 
-	public static unsafe void bui(std.dl* str, uint newSize, uint oldLength)
+	public static unsafe void StdStringCopy(std.basic_string* str, uint newSize, uint oldLength)
 	{
 	}
 
-	public static unsafe void bji(sbyte* dest, uint count, sbyte ch)
+	public static unsafe void TraitsAssign(sbyte* dest, uint count, sbyte ch)
 	{
 		memset(dest, ch, count);
 	}
 
 	[DllImport("libc", EntryPoint = "memcpy")]
-	public static extern unsafe sbyte* bjj(sbyte* dest, sbyte* src, uint count);
+	public static extern unsafe sbyte* TraitsCopy(sbyte* dest, sbyte* src, uint count);
 
 	[DllImport("libc", EntryPoint = "memmove")]
-	public static extern unsafe sbyte* bjk(sbyte* dest, sbyte* src, uint count);
+	public static extern unsafe sbyte* TraitsMove(sbyte* dest, sbyte* src, uint count);
 
-	public static int bjo()
+	public static int TraitsEof()
 	{
 		return -1;
 	}
 
-	public static unsafe void chd(std._String_base* str)
+	public static unsafe void StringXlen(std._String_base* str)
 	{
 		throw new System.ArgumentOutOfRangeException("string too long");
 	}
 
-	public static unsafe void che(std._String_base* str)
+	public static unsafe void StringXran(std._String_base* str)
 	{
 		throw new System.ArgumentOutOfRangeException("invalid string position");
 	}
 
-	public static unsafe void chf(std.ios_base* ios, int state, bool except)
+	public static unsafe void IosBaseClear(std.ios_base* ios, int state, bool except)
 	{
 	}
 
-	public static unsafe void chg(std._Mutex* mutex)
+	public static unsafe void MutexLock(std._Mutex* mutex)
 	{
 	}
 
-	public static unsafe void chi(std.ios_base* ios)
+	public static unsafe void IosBaseAddstd(std.ios_base* ios)
 	{
 	}
 
-	public static unsafe void chj(std.ios_base* ios)
+	public static unsafe void IosBaseInit(std.ios_base* ios)
 	{
 	}
 
-	public static unsafe void chl(std._Mutex* mutex)
+	public static unsafe void MutexUnlock(std._Mutex* mutex)
 	{
 	}
 }

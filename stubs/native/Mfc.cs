@@ -17,7 +17,7 @@ internal partial class Module
 		throw new System.ArgumentException();
 	}
 
-	public static unsafe void DDX_Text(CDataExchange* pDX, int nIDC, ATL.h* value)
+	public static unsafe void DDX_Text(CDataExchange* pDX, int nIDC, ATL.CStringT* value)
 	{
 	}
 
@@ -33,7 +33,7 @@ internal partial class Module
 	{
 	}
 
-	public static unsafe void DDV_MaxChars(CDataExchange* pDX, ATL.h* value, int nChars)
+	public static unsafe void DDV_MaxChars(CDataExchange* pDX, ATL.CStringT* value, int nChars)
 	{
 	}
 
@@ -89,23 +89,23 @@ internal partial class Module
 		return 1;
 	}
 
-	public static unsafe sbyte* CString__GetString(ATL.w* self)
+	public static unsafe sbyte* CString__GetString(ATL.CSimpleStringT* self)
 	{
 		return m_pszEmpty;
 	}
 
-	public static unsafe int CString__LoadString(ATL.h* self, uint nID)
+	public static unsafe int CString__LoadString(ATL.CStringT* self, uint nID)
 	{
 		// The shell's string table is not here.
 		return 0;
 	}
 
-	public static unsafe ATL.CStringData* CString__GetData(ATL.w* self)
+	public static unsafe ATL.CStringData* CString__GetData(ATL.CSimpleStringT* self)
 	{
 		return null;
 	}
 
-	public static unsafe void CString__Fork(ATL.w* self, int nLength)
+	public static unsafe void CString__Fork(ATL.CSimpleStringT* self, int nLength)
 	{
 	}
 
@@ -114,7 +114,7 @@ internal partial class Module
 		return false;
 	}
 
-	public static unsafe ATL.h* CString__assign(ATL.h* self, ATL.h* strSrc)
+	public static unsafe ATL.CStringT* CString__assign(ATL.CStringT* self, ATL.CStringT* strSrc)
 	{
 		return self;
 	}
@@ -123,7 +123,7 @@ internal partial class Module
 	{
 	}
 
-	public static unsafe void CStringArray__SetAtGrow(CStringArray* self, int nIndex, ATL.h* newElement)
+	public static unsafe void CStringArray__SetAtGrow(CStringArray* self, int nIndex, ATL.CStringT* newElement)
 	{
 	}
 
@@ -144,108 +144,108 @@ internal partial class Module
 	{
 	}
 
-	public static unsafe void azu(ATL.h* self)
+	public static unsafe void CStringConstruct(ATL.CStringT* self)
 	{
 		*(int*)self = 0;
 	}
 
-	public static unsafe void azu(ATL.h* self, ATL.h* strSrc)
+	public static unsafe void CStringConstruct(ATL.CStringT* self, ATL.CStringT* strSrc)
 	{
 		*(int*)self = 0;
 	}
 
-	public static unsafe void azv(ATL.h* self)
+	public static unsafe void CStringDestroy(ATL.CStringT* self)
 	{
 		*(int*)self = 0;
 	}
 
-	public static unsafe sbyte* baa(ATL.w* self, int nMinBufferLength)
+	public static unsafe sbyte* SimpleStringGetBuffer(ATL.CSimpleStringT* self, int nMinBufferLength)
 	{
 		return m_pszEmpty;
 	}
 
-	public static unsafe int bab(ATL.w* self)
+	public static unsafe int SimpleStringGetLength(ATL.CSimpleStringT* self)
 	{
 		return 0;
 	}
 
-	public static unsafe void bai(ATL.w* self)
+	public static unsafe void SimpleStringEmpty(ATL.CSimpleStringT* self)
 	{
 		*(int*)self = 0;
 	}
 
-	public static unsafe void bal(ATL.w* self, int nLength)
+	public static unsafe void SimpleStringReleaseBufferSetLength(ATL.CSimpleStringT* self, int nLength)
 	{
 	}
 
 	[DllImport("libc", EntryPoint = "strlen")]
-	public static extern unsafe int bam(sbyte* psz);
+	public static extern unsafe int StringLength(sbyte* psz);
 
-	public static unsafe int bam(int psz)
+	public static unsafe int StringLength(int psz)
 	{
-		return bam((sbyte*)psz);
+		return StringLength((sbyte*)psz);
 	}
 
-	public static unsafe void bap(ATL.w* self, int nLength)
+	public static unsafe void SimpleStringSetLength(ATL.CSimpleStringT* self, int nLength)
 	{
 	}
 
-	public static unsafe void baz(sbyte* pchDest, sbyte* pchSrc, int nChars)
+	public static unsafe void SimpleStringCopyCharsOverlapped(sbyte* pchDest, sbyte* pchSrc, int nChars)
 	{
-		bjk(pchDest, pchSrc, (uint)nChars);
+		TraitsMove(pchDest, pchSrc, (uint)nChars);
 	}
 
-	public static unsafe int bbg(CPtrArray* self)
+	public static unsafe int CPtrArray__GetUpperBound(CPtrArray* self)
 	{
 		return *(int*)((nint)self + 8) - 1;
 	}
 
-	public static unsafe void* bbi(CPtrArray* self, int nIndex)
+	public static unsafe void* CPtrArray__GetAt(CPtrArray* self, int nIndex)
 	{
 		return (void*)*(int*)(*(int*)((nint)self + 4) + nIndex * 4);
 	}
 
-	public static unsafe void bbl(CWnd* self, int bShow, uint nStatus)
+	public static unsafe void CWnd__OnShowWindow(CWnd* self, int bShow, uint nStatus)
 	{
 	}
 
-	public static unsafe byte bwi(CByteArray* self, int nIndex)
+	public static unsafe byte CByteArray__GetAt(CByteArray* self, int nIndex)
 	{
-		return *bwj(self, nIndex);
+		return *CByteArray__ElementAt(self, nIndex);
 	}
 
-	public static unsafe uint cbj(CWnd* self, uint nIDEvent, uint nElapse, int lpfnTimer)
-	{
-		return 0;
-	}
-
-	public static unsafe void ceq(CDialog* self)
-	{
-	}
-
-	public static unsafe int cfg(CWnd* self, int bSaveAndValidate)
+	public static unsafe uint CWnd__SetTimer(CWnd* self, uint nIDEvent, uint nElapse, int lpfnTimer)
 	{
 		return 0;
 	}
 
-	public static unsafe void cfi(CDialog* self)
+	public static unsafe void CDialog__Destroy(CDialog* self)
 	{
 	}
 
-	public static unsafe void cia(CDialog* self)
-	{
-	}
-
-	public static unsafe void cib(CDialog* self, int nResult)
-	{
-	}
-
-	public static unsafe int cic(CGdiObject* self, void* hObject)
+	public static unsafe int CWnd__UpdateData(CWnd* self, int bSaveAndValidate)
 	{
 		return 0;
 	}
 
-	public static unsafe CDC* cid(HDC__* hDC)
+	public static unsafe void CDialog__OnOK(CDialog* self)
+	{
+	}
+
+	public static unsafe void CDialog__OnCancel(CDialog* self)
+	{
+	}
+
+	public static unsafe void CDialog__EndDialog(CDialog* self, int nResult)
+	{
+	}
+
+	public static unsafe int CGdiObject__Attach(CGdiObject* self, void* hObject)
+	{
+		return 0;
+	}
+
+	public static unsafe CDC* CDC__FromHandle(HDC__* hDC)
 	{
 		return null;
 	}

@@ -6,7 +6,7 @@
 
 namespace std
 {
-	public struct dl
+	public struct basic_string
 	{
 		public struct iterator { }
 		public struct const_iterator { }
@@ -17,13 +17,13 @@ namespace std
 		public struct _Sentry_base { }
 	}
 	public struct ei { }
-	public struct em { }
-	public struct ep { }
-	public struct eq { }
-	public struct er { }
-	public struct es { }
-	public struct et { }
-	public struct eu { }
+	public struct allocator { }
+	public struct fpos { }
+	public struct basic_ios { }
+	public struct basic_streambuf { }
+	public struct basic_filebuf { }
+	public struct _String_val { }
+	public struct codecvt { }
 	public struct dr { }
 	public struct ios_base { }
 	public struct locale { }
@@ -34,15 +34,15 @@ namespace std
 
 namespace ATL
 {
-	public struct h { }
-	public struct w { }
+	public struct CStringT { }
+	public struct CSimpleStringT { }
 	public struct CStringData { }
 }
 
 // The gcroot slots: a GC handle kept in an int.
-public struct ai { }
-public struct ek { }
-public struct el { }
+public struct CommInterfaceHandle { }
+public struct ComponentListHandle { }
+public struct TypeListHandle { }
 
 // Win32 handles and structures.
 public struct HWND__ { }

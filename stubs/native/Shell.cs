@@ -12,29 +12,29 @@ internal partial class Module
 	public static unsafe sbyte* ajb;
 	public static uint WM_UPDATE_PROGRESS_TEXT = 1024u + 100u;
 
-	public static unsafe void bwa(CCommInterface* self, int nEvent, System.EventArgs e)
+	public static unsafe void CCommInterface__OnEvent(CCommInterface* self, int nEvent, System.EventArgs e)
 	{
 		// Event 0 is progress and 1 a disconnect; the progress dialog they feed is not made here.
 	}
 
-	public static unsafe void blt(CIntercomApp* app, System.Exception exception, int nFlags)
+	public static unsafe void CIntercomApp__ReportException(CIntercomApp* app, System.Exception exception, int nFlags)
 	{
 		System.Diagnostics.Trace.WriteLine(exception.Message);
 	}
 
-	public static unsafe void bly(ProjectData* project)
+	public static unsafe void ProjectDataDestroy(ProjectData* project)
 	{
 	}
 
-	public static unsafe void beg(DNPData* data)
+	public static unsafe void DnpDataDestroy(DNPData* data)
 	{
 	}
 
-	public static unsafe void cgj(CDNPInterface2* dnpInterface)
+	public static unsafe void DnpInterface2Destroy(CDNPInterface2* dnpInterface)
 	{
 	}
 
-	public static unsafe void cgx(CIPConfigInt* config)
+	public static unsafe void IPConfigIntDestroy(CIPConfigInt* config)
 	{
 	}
 
@@ -42,7 +42,7 @@ internal partial class Module
 	{
 	}
 
-	public static unsafe uint bmy(ProjectData* project)
+	public static unsafe uint ProjectDataQuery(ProjectData* project)
 	{
 		return 0;
 	}
@@ -84,11 +84,11 @@ internal partial class Module
 	{
 	}
 
-	public static unsafe void cct(CRTClockDialog* dialog, ushort wYear, ushort wMonth, ushort wDay, ushort wHour, ushort wMinute, ushort wSecond)
+	public static unsafe void CRTClockDialog__SendDateTime(CRTClockDialog* dialog, ushort wYear, ushort wMonth, ushort wDay, ushort wHour, ushort wMinute, ushort wSecond)
 	{
 	}
 
-	public static unsafe void ccu(CRTClockDialog* dialog, short nAdjust)
+	public static unsafe void CRTClockDialog__SendAdjustment(CRTClockDialog* dialog, short nAdjust)
 	{
 	}
 
@@ -105,7 +105,7 @@ internal partial class Module
 	}
 
 	// The progress dialog as CCommInterface keeps it, in the int slot at +8.
-	public static unsafe void can(int dialog, CCommInterfaceManaged pCaltanorComm)
+	public static unsafe void ProgressDialogSetCommInterface(int dialog, CCommInterfaceManaged pCaltanorComm)
 	{
 		if (dialog != 0)
 		{
@@ -113,11 +113,11 @@ internal partial class Module
 		}
 	}
 
-	public static unsafe void car(int dialog, CWnd* pParent, int eAbortType, int bShowProgress)
+	public static unsafe void ProgressDialogOpen(int dialog, CWnd* pParent, int eAbortType, int bShowProgress)
 	{
 	}
 
-	public static unsafe bool cas(int dialog)
+	public static unsafe bool ProgressDialogUserAbort(int dialog)
 	{
 		if (dialog == 0)
 		{
@@ -126,7 +126,7 @@ internal partial class Module
 		return CCommProgressDialog__UserAbort((CCommProgressDialog*)dialog);
 	}
 
-	public static unsafe void cat(int dialog)
+	public static unsafe void ProgressDialogResetUserAbortFlag(int dialog)
 	{
 		if (dialog != 0)
 		{
@@ -134,11 +134,11 @@ internal partial class Module
 		}
 	}
 
-	public static unsafe void cau(int dialog)
+	public static unsafe void ProgressDialogClose(int dialog)
 	{
 	}
 
-	public static unsafe void cay(int dialog, int nPos)
+	public static unsafe void ProgressDialogSetProgress(int dialog, int nPos)
 	{
 		if (dialog != 0)
 		{
@@ -146,7 +146,7 @@ internal partial class Module
 		}
 	}
 
-	public static unsafe void caz(int dialog, int bShow)
+	public static unsafe void ProgressDialogShowProgressBar(int dialog, int bShow)
 	{
 		if (dialog != 0)
 		{
@@ -154,7 +154,7 @@ internal partial class Module
 		}
 	}
 
-	public static unsafe HWND__* cba(int dialog)
+	public static unsafe HWND__* ProgressDialogGetSafeHwnd(int dialog)
 	{
 		if (dialog == 0)
 		{
@@ -163,7 +163,7 @@ internal partial class Module
 		return CCommProgressDialog__GetSafeHwnd((CCommProgressDialog*)dialog);
 	}
 
-	public static unsafe void cbc(int dialog, int bWait)
+	public static unsafe void ProgressDialogPumpMessages(int dialog, int bWait)
 	{
 		if (dialog != 0)
 		{

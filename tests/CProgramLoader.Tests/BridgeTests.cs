@@ -17,7 +17,7 @@ public unsafe class BridgeTests
 	public void ConnectAndExchangesReachTheController()
 	{
 		CCommInterface* pCommunication = TestController.Create();
-		Assert.Equal(1, Module.bvc(pCommunication));
+		Assert.Equal(1, Module.CCommInterface__Connect(pCommunication));
 		Assert.True(TestController.Bridge(pCommunication).IsConnected());
 
 		byte[] arrRequest = { (byte)ProgramCodeSubCommands.MPC_WriteCProgramFilename, (byte)'a', 0 };
@@ -25,10 +25,10 @@ public unsafe class BridgeTests
 		int nActual = 0;
 		fixed (byte* pRequest = arrRequest, pResponse = arrResponse)
 		{
-			Assert.Equal(1, Module.bvf(pCommunication, 65u, pRequest, arrRequest.Length, pResponse, arrResponse.Length, &nActual, 0));
+			Assert.Equal(1, Module.CCommInterface__SendModbusCommand(pCommunication, 65u, pRequest, arrRequest.Length, pResponse, arrResponse.Length, &nActual, 0));
 			Assert.Equal(new byte[] { 65, 0 }, new ArraySegment<byte>(arrResponse, 0, nActual));
 			arrRequest[0] = (byte)ProgramCodeSubCommands.MPC_GetNumberOfCPrograms;
-			Assert.Equal(1, Module.bvg(pCommunication, 65u, pRequest, 1, pResponse, arrResponse.Length, &nActual, 0));
+			Assert.Equal(1, Module.CCommInterface__SendCommandAndWait(pCommunication, 65u, pRequest, 1, pResponse, arrResponse.Length, &nActual, 0));
 			Assert.Equal(new byte[] { 65, 0, 1 }, new ArraySegment<byte>(arrResponse, 0, nActual));
 		}
 	}
@@ -42,12 +42,12 @@ public unsafe class BridgeTests
 		int nActual = 0;
 		fixed (byte* pRequest = arrRequest, pResponse = arrResponse)
 		{
-			Assert.Equal(0, Module.bvf(pCommunication, 65u, pRequest, 1, pResponse, arrResponse.Length, &nActual, 0));
-			Assert.Equal(0, Module.bvg(pCommunication, 65u, pRequest, 1, pResponse, arrResponse.Length, &nActual, 0));
+			Assert.Equal(0, Module.CCommInterface__SendModbusCommand(pCommunication, 65u, pRequest, 1, pResponse, arrResponse.Length, &nActual, 0));
+			Assert.Equal(0, Module.CCommInterface__SendCommandAndWait(pCommunication, 65u, pRequest, 1, pResponse, arrResponse.Length, &nActual, 0));
 		}
 		Assert.Contains("not connected", TestController.Bridge(pCommunication).GetErrorMessage());
 
-		Module.bvb(pCommunication);
+		Module.CCommInterface__OpenConnection(pCommunication);
 		Assert.NotNull(Module.SendProgramCodeCommand(pCommunication, ProgramCodeSubCommands.MPC_GetNumberOfCPrograms, new byte[0]));
 		Assert.Null(Module.SendProgramCodeCommand(pCommunication, ProgramCodeSubCommands.MPC_GetCProgramFilenameAndState, new byte[] { 0 }));
 	}
@@ -56,10 +56,10 @@ public unsafe class BridgeTests
 	public void PayloadStationDialupAndState()
 	{
 		CCommInterface* pCommunication = TestController.Connected();
-		Assert.Equal(64, Module.bvq(pCommunication));
+		Assert.Equal(64, Module.CCommInterface__GetOptimumPacketSize(pCommunication));
 		Assert.Equal(256, Module.CCommInterface__GetMaxPacketSize(pCommunication));
-		Assert.Equal(1, Module.bvw(pCommunication));
-		Assert.Equal(0, Module.bvx(pCommunication));
+		Assert.Equal(1, Module.CCommInterface__GetCurrentStationAddress(pCommunication));
+		Assert.Equal(0, Module.CCommInterface__IsDialupMode(pCommunication));
 		string strState = TestController.Bridge(pCommunication).GetState();
 		Assert.True(new ValidateCaltanorPropertiesSchema().Validate(strState));
 		Assert.Contains("<Name>Station</Name>", strState);
@@ -69,9 +69,9 @@ public unsafe class BridgeTests
 	public void DisconnectClosesTheConnection()
 	{
 		CCommInterface* pCommunication = TestController.Connected();
-		Module.bve(pCommunication);
+		Module.CCommInterface__CloseConnection(pCommunication);
 		Assert.False(TestController.Bridge(pCommunication).IsConnected());
-		Assert.Equal(1, Module.bvd(pCommunication));
+		Assert.Equal(1, Module.CCommInterface__Restart(pCommunication));
 		Assert.True(TestController.Bridge(pCommunication).IsConnected());
 	}
 
@@ -79,14 +79,14 @@ public unsafe class BridgeTests
 	public void LoadTeleBusComponentTypesFillsTheApplicationsList()
 	{
 		CIntercomApp* pApp = (CIntercomApp*)Marshal.AllocHGlobal(168);
-		Module.TypeListHandleConstruct((el*)((nint)pApp + 164));
+		Module.TypeListHandleConstruct((TypeListHandle*)((nint)pApp + 164));
 		Module.ait = 0;
 		Module.LoadTeleBusComponentTypes(pApp);
-		Assert.Null(Module.TypeListHandleValue((el*)((nint)pApp + 164)));
+		Assert.Null(Module.TypeListHandleValue((TypeListHandle*)((nint)pApp + 164)));
 		Module.ait = 1;
 		Module.LoadTeleBusComponentTypes(pApp);
-		Assert.Equal(new object[] { typeof(SimulatedController.SimulatedController) }, Module.TypeListHandleValue((el*)((nint)pApp + 164)).ToArray());
-		Module.TypeListHandleDestroy((el*)((nint)pApp + 164));
+		Assert.Equal(new object[] { typeof(SimulatedController.SimulatedController) }, Module.TypeListHandleValue((TypeListHandle*)((nint)pApp + 164)).ToArray());
+		Module.TypeListHandleDestroy((TypeListHandle*)((nint)pApp + 164));
 		Marshal.FreeHGlobal((IntPtr)pApp);
 	}
 }
@@ -128,7 +128,7 @@ public unsafe class ModuleRuleTests
 		int[] arrAddressing = new int[51];
 		fixed (int* pAddressing = arrAddressing)
 		{
-			Module.bwq((CControllerIPAddressing*)pAddressing);
+			Module.CControllerIPAddressing__Init((CControllerIPAddressing*)pAddressing);
 		}
 		Assert.Equal(new[] { 255, 255, 255, 0 }, new ArraySegment<int>(arrAddressing, 18, 4));
 	}

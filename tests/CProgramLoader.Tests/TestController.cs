@@ -23,13 +23,13 @@ unsafe static class TestController
 	public static CCommInterface* Connected()
 	{
 		CCommInterface* pCommunication = Create();
-		Module.bvb(pCommunication);
+		Module.CCommInterface__OpenConnection(pCommunication);
 		return pCommunication;
 	}
 
 	public static CCommInterfaceManaged Bridge(CCommInterface* pCommunication)
 	{
-		return Module.GetCommInterface((ai*)((nint)pCommunication + 4));
+		return Module.GetCommInterface((CommInterfaceHandle*)((nint)pCommunication + 4));
 	}
 
 	/// <summary>

@@ -71,7 +71,7 @@ namespace CProgramLoaderFormNamespace
 				byte[] arrName = Encoding.ASCII.GetBytes(Path.GetFileName(pAddForm.GetProgramName()) + "\0");
 				bool bWritten = Module.SendProgramCodeCommand(m_pCommunication, ProgramCodeSubCommands.MPC_WriteCProgramFilename, arrName) != null;
 				// Each segment is [offset (4)][bytes], after the function code and sub-command.
-				int nSegmentSize = Module.bvq(m_pCommunication) - 6;
+				int nSegmentSize = Module.CCommInterface__GetOptimumPacketSize(m_pCommunication) - 6;
 				for (int nOffset = 0; bWritten && nOffset < arrFile.Length; nOffset += nSegmentSize)
 				{
 					byte[] arrSegment = new byte[4 + Math.Min(nSegmentSize, arrFile.Length - nOffset)];
