@@ -240,14 +240,12 @@ internal unsafe partial class Module
     public static ATL.CStringT* CopyProjectString( ProjectData* pProjectData,  ATL.CStringT* target)
     {
         CStringConstruct( target,  (ATL.CStringT*)((nint)pProjectData+ 300));
-        ATL.CStringT* result = target;
-        return result;
+        return target;
     }
 
     public static uint QueryThreadProc( void* pQueryThread)
     {
-        uint result = ProjectDataQuery( (ProjectData*)pQueryThread);
-        return result;
+        return ProjectDataQuery( (ProjectData*)pQueryThread);
     }
 
     public static void* DnpInterface2Delete( CDNPInterface2* dnpInterface,  uint flags)
@@ -762,34 +760,29 @@ internal unsafe partial class Module
     public static ATL.CStringT* StringAssign( ATL.CStringT* target,  ATL.CSimpleStringT* str)
     {
         SimpleStringAssign( (ATL.CSimpleStringT*)target,  str);
-        ATL.CStringT* result = target;
-        return result;
+        return target;
     }
 
     public static ATL.CStringT* StringAssign( ATL.CStringT* target,  sbyte* pszSrc)
     {
         SimpleStringAssign( (ATL.CSimpleStringT*)target,  pszSrc);
-        ATL.CStringT* result = target;
-        return result;
+        return target;
     }
 
     public static ATL.CStringT* StringAssign( ATL.CStringT* target,  sbyte ch)
     {
         SimpleStringAssign( (ATL.CSimpleStringT*)target,  ch);
-        ATL.CStringT* result = target;
-        return result;
+        return target;
     }
 
     public static int StringCompare( ATL.CStringT* str,  sbyte* psz)
     {
-        int result = MbStringCompare( CString__GetString( (ATL.CSimpleStringT*)str),  psz);
-        return result;
+        return MbStringCompare( CString__GetString( (ATL.CSimpleStringT*)str),  psz);
     }
 
     public static int StringCompareNoCase( ATL.CStringT* str,  sbyte* psz)
     {
-        int result = MbStringCompareNoCase( CString__GetString( (ATL.CSimpleStringT*)str),  psz);
-        return result;
+        return MbStringCompareNoCase( CString__GetString( (ATL.CSimpleStringT*)str),  psz);
     }
 
     public static ATL.CStringT* StringMakeUpper( ATL.CStringT* str)
@@ -800,8 +793,7 @@ internal unsafe partial class Module
         sbyte* buffer=SimpleStringGetBuffer( (ATL.CSimpleStringT*)str,  length);
         MbStringUpper( buffer);
         SimpleStringReleaseBufferSetLength( (ATL.CSimpleStringT*)str,  length);
-        ATL.CStringT* result = str;
-        return result;
+        return str;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -859,8 +851,7 @@ internal unsafe partial class Module
         System.IntPtr pointer = new System.IntPtr( *(int*)handleHolder);
         System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)pointer;
         handle.Target = (object)components;
-        ComponentListHandle* result = handleHolder;
-        return result;
+        return handleHolder;
     }
 
     public static ListOfComponents ComponentListHandleTarget( ComponentListHandle* handleHolder)
@@ -900,8 +891,7 @@ internal unsafe partial class Module
         System.IntPtr pointer = new System.IntPtr( *(int*)handleHolder);
         System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)pointer;
         handle.Target = (object)list;
-        TypeListHandle* result = handleHolder;
-        return result;
+        return handleHolder;
     }
 
     public static System.Collections.ArrayList TypeListHandleValue( TypeListHandle* handleHolder)
@@ -957,14 +947,12 @@ internal unsafe partial class Module
     /// </summary>
     public static int StreambufOverflow( std.basic_streambuf* buffer,  int __unnamed000)
     {
-        int result = TraitsEof();
-        return result;
+        return TraitsEof();
     }
 
     public static int StreambufPbackfail( std.basic_streambuf* buffer,  int __unnamed000)
     {
-        int result = TraitsEof();
-        return result;
+        return TraitsEof();
     }
 
     public static int StreambufShowmanyc( std.basic_streambuf* buffer)
@@ -975,29 +963,25 @@ internal unsafe partial class Module
 
     public static int StreambufUnderflow( std.basic_streambuf* buffer)
     {
-        int result = TraitsEof();
-        return result;
+        return TraitsEof();
     }
 
     public static std.fpos* StreambufSeekoff( std.basic_streambuf* buffer,  std.fpos* position,  int __unnamed000,  int __unnamed001,  int __unnamed002)
     {
         // Seeking is unsupported; both seek methods return the bad-offset position.
         FposConstruct( position,  _BADOFF);
-        std.fpos* result = position;
-        return result;
+        return position;
     }
 
     public static std.fpos* StreambufSeekpos( std.basic_streambuf* buffer,  std.fpos* position,  std.fpos  __unnamed000,  int __unnamed001)
     {
         FposConstruct( position,  _BADOFF);
-        std.fpos* result = position;
-        return result;
+        return position;
     }
 
     public static std.basic_streambuf* StreambufSetbuf( std.basic_streambuf* buffer,  sbyte* __unnamed000,  int __unnamed001)
     {
-        std.basic_streambuf* result = buffer;
-        return result;
+        return buffer;
     }
 
     public static int StreambufSync( std.basic_streambuf* buffer)
@@ -1065,8 +1049,7 @@ internal unsafe partial class Module
         {
             delete( str);
         }
-        std.basic_string* result = str;
-        return result;
+        return str;
     }
 
     public static void StreamVbaseDestroy( std.dt* stream)
@@ -1078,22 +1061,19 @@ internal unsafe partial class Module
     public static ATL.CSimpleStringT* SimpleStringAssign( ATL.CSimpleStringT* target,  ATL.CSimpleStringT* strSrc)
     {
         SimpleStringAppend( target, strSrc);
-        ATL.CSimpleStringT* result = target;
-        return result;
+        return target;
     }
 
     public static ATL.CSimpleStringT* SimpleStringAssign( ATL.CSimpleStringT* target,  sbyte* pszSrc)
     {
         SimpleStringAppend( target, pszSrc);
-        ATL.CSimpleStringT* result = target;
-        return result;
+        return target;
     }
 
     public static ATL.CSimpleStringT* SimpleStringAssign( ATL.CSimpleStringT* target,  sbyte ch)
     {
         SimpleStringAppendChar( target, ch);
-        ATL.CSimpleStringT* result = target;
-        return result;
+        return target;
     }
 
     public static int MbStringCompare( sbyte* pszA,  sbyte* pszB)
@@ -1133,7 +1113,6 @@ internal unsafe partial class Module
                 StdStringEos( str,  newSize);
             }
         }
-        std.basic_string* result = str;
-        return result;
+        return str;
     }
 }
