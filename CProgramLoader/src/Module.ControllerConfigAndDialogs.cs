@@ -286,7 +286,7 @@ internal partial class Module
     [System.Runtime.CompilerServices.SpecialName]
 	public static unsafe ATL.CStringT* CString__assign(ATL.CStringT* @this, byte* pszSrc)
 	{
-		ATL.CStringT* result = StringAssign(@this, (sbyte*)pszSrc);
+		ATL.CStringT* result = StringAddAssign(@this, (sbyte*)pszSrc);
 
 		return result;
 	}
@@ -489,7 +489,7 @@ internal partial class Module
 		// WM_UPDATE_PROGRESS_TEXT is handled. The message is posted only when the flag at offset
 		// 122 is set.
 		EnterCriticalSection((_RTL_CRITICAL_SECTION*)((byte*)@this + 128));
-		StringAssign((ATL.CStringT*)((byte*)@this + 124), szProgressText);
+		StringAddAssign((ATL.CStringT*)((byte*)@this + 124), szProgressText);
 		LeaveCriticalSection((_RTL_CRITICAL_SECTION*)((byte*)@this + 128));
 		if (*(byte*)((byte*)@this + 122) != 0) {
 			CProgramStatusDlg__PostMessage((CWnd*)@this, WM_UPDATE_PROGRESS_TEXT, 0, 0);

@@ -757,21 +757,21 @@ internal unsafe partial class Module
         return result;
     }
 
-    public static ATL.CStringT* StringAssign( ATL.CStringT* target,  ATL.CSimpleStringT* str)
+    public static ATL.CStringT* StringAddAssign( ATL.CStringT* target,  ATL.CSimpleStringT* str)
     {
-        SimpleStringAssign( (ATL.CSimpleStringT*)target,  str);
+        SimpleStringAddAssign( (ATL.CSimpleStringT*)target,  str);
         return target;
     }
 
-    public static ATL.CStringT* StringAssign( ATL.CStringT* target,  sbyte* pszSrc)
+    public static ATL.CStringT* StringAddAssign( ATL.CStringT* target,  sbyte* pszSrc)
     {
-        SimpleStringAssign( (ATL.CSimpleStringT*)target,  pszSrc);
+        SimpleStringAddAssign( (ATL.CSimpleStringT*)target,  pszSrc);
         return target;
     }
 
-    public static ATL.CStringT* StringAssign( ATL.CStringT* target,  sbyte ch)
+    public static ATL.CStringT* StringAddAssign( ATL.CStringT* target,  sbyte ch)
     {
-        SimpleStringAssign( (ATL.CSimpleStringT*)target,  ch);
+        SimpleStringAddAssign( (ATL.CSimpleStringT*)target,  ch);
         return target;
     }
 
@@ -1058,19 +1058,19 @@ internal unsafe partial class Module
         IosDestroy( (std.basic_ios*)((nint)stream+ 8));
     }
 
-    public static ATL.CSimpleStringT* SimpleStringAssign( ATL.CSimpleStringT* target,  ATL.CSimpleStringT* strSrc)
+    public static ATL.CSimpleStringT* SimpleStringAddAssign( ATL.CSimpleStringT* target,  ATL.CSimpleStringT* strSrc)
     {
         SimpleStringAppend( target, strSrc);
         return target;
     }
 
-    public static ATL.CSimpleStringT* SimpleStringAssign( ATL.CSimpleStringT* target,  sbyte* pszSrc)
+    public static ATL.CSimpleStringT* SimpleStringAddAssign( ATL.CSimpleStringT* target,  sbyte* pszSrc)
     {
         SimpleStringAppend( target, pszSrc);
         return target;
     }
 
-    public static ATL.CSimpleStringT* SimpleStringAssign( ATL.CSimpleStringT* target,  sbyte ch)
+    public static ATL.CSimpleStringT* SimpleStringAddAssign( ATL.CSimpleStringT* target,  sbyte ch)
     {
         SimpleStringAppendChar( target, ch);
         return target;
