@@ -326,18 +326,14 @@ internal partial class Module
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
 	public static unsafe bool CString__equals(ATL.CStringT* str1, sbyte* psz2)
 	{
-		byte result = (byte)(StringCompare(str1, psz2) == 0 ? 1 : 0);
-
-		return result != 0;
+		return StringCompare(str1, psz2) == 0;
 	}
 
     [System.Runtime.CompilerServices.SpecialName]
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
 	public static unsafe bool CString__notEquals(ATL.CStringT* str1, ATL.CStringT* str2)
 	{
-		byte result = (byte)(StringCompare(str1, CString__GetString((ATL.CSimpleStringT*)str2)) != 0 ? 1 : 0);
-
-		return result != 0;
+		return StringCompare(str1, CString__GetString((ATL.CSimpleStringT*)str2)) != 0;
 	}
 
 	public static unsafe void CStringArray__RemoveAll(CStringArray* @this)

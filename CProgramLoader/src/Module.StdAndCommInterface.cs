@@ -485,7 +485,7 @@ internal partial class Module {
     [System.Runtime.CompilerServices.SpecialName]
     public static unsafe CommInterfaceHandle* CommInterfaceHandleConstruct(CommInterfaceHandle* self, CCommInterfaceManaged t) {
         // The handle is stored in 4 bytes. It keeps the object alive until CommInterfaceHandleDestroy frees it.
-        System.Runtime.InteropServices.GCHandle handle = System.Runtime.InteropServices.GCHandle.Alloc((object)t);
+        System.Runtime.InteropServices.GCHandle handle = System.Runtime.InteropServices.GCHandle.Alloc(t);
         System.IntPtr handleAddress = (System.IntPtr)handle;
         *(int*)self = handleAddress.ToInt32();
         return self;
@@ -498,7 +498,7 @@ internal partial class Module {
     [System.Runtime.CompilerServices.SpecialName]
     public static unsafe CommInterfaceHandle* CommInterfaceHandleAssign(CommInterfaceHandle* self, CCommInterfaceManaged t) {
         System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)new System.IntPtr(*(int*)self);
-        handle.Target = (object)t;
+        handle.Target = t;
         return self;
     }
     public static unsafe CCommInterfaceManaged CommInterfaceHandleTarget(CommInterfaceHandle* self) {

@@ -6,8 +6,7 @@ internal unsafe partial class Module
     public static bool IosGood( std.ios_base* ios)
     {
         // Good only when no state bit at all is set.
-        byte good = (byte)( IosRdstate( ios)== 0 ? 1 : 0);
-        return good!= 0;
+        return IosRdstate( ios)== 0;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -23,8 +22,7 @@ internal unsafe partial class Module
         {
             failed = 1;
         }
-        byte result=(byte)failed;
-        return result!= 0;
+        return failed!= 0;
     }
 
     public static int IosFlags( std.ios_base* ios)
@@ -77,8 +75,7 @@ internal unsafe partial class Module
         {
             written = 1;
         }
-        byte result=(byte)written;
-        return result!= 0;
+        return written!= 0;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -95,8 +92,7 @@ internal unsafe partial class Module
         {
             pushed = 1;
         }
-        byte result=(byte)pushed;
-        return result!= 0;
+        return pushed!= 0;
     }
 
     public static void ControllerTypesDestroy( CONTROLLER_TYPES* types)
@@ -799,8 +795,7 @@ internal unsafe partial class Module
     [return: MarshalAs(UnmanagedType.U1)]
     public static bool StringEquals(  ATL.CStringT* str1,  ATL.CStringT* str2)
     {
-        byte equal = (byte)(StringCompare( str1,  CString__GetString( (ATL.CSimpleStringT*)str2)) == 0 ? 1 : 0);
-        return equal!= 0;
+        return StringCompare( str1,  CString__GetString( (ATL.CSimpleStringT*)str2)) == 0;
     }
 
     public static void StringReleaseBuffer( ATL.CSimpleStringT* str,  int nNewLength)
@@ -850,7 +845,7 @@ internal unsafe partial class Module
     {
         System.IntPtr pointer = new System.IntPtr( *(int*)handleHolder);
         System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)pointer;
-        handle.Target = (object)components;
+        handle.Target = components;
         return handleHolder;
     }
 
@@ -890,7 +885,7 @@ internal unsafe partial class Module
     {
         System.IntPtr pointer = new System.IntPtr( *(int*)handleHolder);
         System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)pointer;
-        handle.Target = (object)list;
+        handle.Target = list;
         return handleHolder;
     }
 
@@ -945,12 +940,12 @@ internal unsafe partial class Module
     /// The base stream buffer has no storage, so overflow, pbackfail and underflow all report the
     /// value from TraitsEof.
     /// </summary>
-    public static int StreambufOverflow( std.basic_streambuf* buffer,  int __unnamed000)
+    public static int StreambufOverflow( std.basic_streambuf* buffer,  int _Meta)
     {
         return TraitsEof();
     }
 
-    public static int StreambufPbackfail( std.basic_streambuf* buffer,  int __unnamed000)
+    public static int StreambufPbackfail( std.basic_streambuf* buffer,  int _Meta)
     {
         return TraitsEof();
     }
@@ -966,20 +961,20 @@ internal unsafe partial class Module
         return TraitsEof();
     }
 
-    public static std.fpos* StreambufSeekoff( std.basic_streambuf* buffer,  std.fpos* position,  int __unnamed000,  int __unnamed001,  int __unnamed002)
+    public static std.fpos* StreambufSeekoff( std.basic_streambuf* buffer,  std.fpos* position,  int _Off,  int _Way,  int _Which)
     {
         // Seeking is unsupported; both seek methods return the bad-offset position.
         FposConstruct( position,  _BADOFF);
         return position;
     }
 
-    public static std.fpos* StreambufSeekpos( std.basic_streambuf* buffer,  std.fpos* position,  std.fpos  __unnamed000,  int __unnamed001)
+    public static std.fpos* StreambufSeekpos( std.basic_streambuf* buffer,  std.fpos* position,  std.fpos  _Pos,  int _Which)
     {
         FposConstruct( position,  _BADOFF);
         return position;
     }
 
-    public static std.basic_streambuf* StreambufSetbuf( std.basic_streambuf* buffer,  sbyte* __unnamed000,  int __unnamed001)
+    public static std.basic_streambuf* StreambufSetbuf( std.basic_streambuf* buffer,  sbyte* _Buffer,  int _Count)
     {
         return buffer;
     }
@@ -990,7 +985,7 @@ internal unsafe partial class Module
         return result;
     }
 
-    public static void StreambufImbue( std.basic_streambuf* buffer,  std.locale* __unnamed000)
+    public static void StreambufImbue( std.basic_streambuf* buffer,  std.locale* _Newlocale)
     {
     }
 
